@@ -52,6 +52,16 @@ public static class Host
         PlayerLoop.Reset();
         SceneManager.build = Build;
         SceneManager.LoadNow(scene);
+        var level = Regex.Match(scene, @"^GameScene(\d+)$");
+        if (level.Success)
+        {
+            // A level started by name is selected first, as the level menu does before loading it.
+            var saveLoad = new GameObject("LevelSelect").AddComponent<SaveLoad>();
+            saveLoad.Load();
+            DataScript.data.levelSelected = int.Parse(level.Groups[1].Value);
+            saveLoad.Save();
+            UnityEngine.Object.Destroy(saveLoad.gameObject);
+        }
     }
 
     static Type ScriptOf(string scene)
@@ -172,7 +182,7 @@ public static class Host
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
         bool contact = new[] { "tap", "hit", "enter", "exit", "offscreen" }.Contains(words[0]);
-        GameObject a = contact ? Find(words.ElementAtOrDefault(1)) : null, b = contact && words.Length > 2 ? Find(words[2]) : null;
+        GameObject a = contact ? Find(words.ElementAtOrDefault(1)) : null, b = contact && words.Length > 2 ? Other(words[2]) : null;
         switch (words[0])
         {
             case "wait":
@@ -220,6 +230,19 @@ public static class Host
     {
         var go = name == null ? null : GameObject.Find(name);
         if (go == null) Console.WriteLine("  no active object " + name);
+        return go;
+    }
+
+    // The other side of a contact: a hazard, pickup or zone that the scene holds and no script
+    // names (DeathBall1, PaintBallGreen, TriggerHex1, ...) is made when first touched.
+    static GameObject Other(string name)
+    {
+        var go = GameObject.Find(name);
+        if (go == null)
+        {
+            go = Obj(name);
+            if (go.GetComponent<Collider2D>() == null) go.AddComponent<Collider2D>();
+        }
         return go;
     }
 

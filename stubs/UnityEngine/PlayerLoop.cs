@@ -159,8 +159,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string persistentDataPath { get; set; } =
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "RotateHex");
+        public static string persistentDataPath { get; set; } = Directory.CreateDirectory(
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "RotateHex")).FullName;
 
         public static void OpenURL(string url) => Console.WriteLine("open " + url);
     }
