@@ -52,24 +52,27 @@ public static class Host
         PlayerLoop.Reset();
         SceneManager.build = Build;
         SceneManager.LoadNow(scene);
-        var level = Regex.Match(scene, @"^GameScene(\d+)$");
-        if (level.Success)
+        if (LevelOf(scene) > 0)
         {
             // A level started by name is selected first, as the level menu does before loading it.
             var saveLoad = new GameObject("LevelSelect").AddComponent<SaveLoad>();
             saveLoad.Load();
-            DataScript.data.levelSelected = int.Parse(level.Groups[1].Value);
+            DataScript.data.levelSelected = LevelOf(scene);
             saveLoad.Save();
             UnityEngine.Object.Destroy(saveLoad.gameObject);
         }
     }
 
+    static int LevelOf(string scene)
+    {
+        var level = Regex.Match(scene, @"^GameScene(\d+)$");
+        return level.Success ? int.Parse(level.Groups[1].Value) : 0;
+    }
+
     static Type ScriptOf(string scene)
     {
         if (menus.TryGetValue(scene, out var name)) return game.GetType(name);
-        var level = Regex.Match(scene, @"^GameScene(\d+)$");
-        if (!level.Success) return null;
-        int n = int.Parse(level.Groups[1].Value);
+        int n = LevelOf(scene);
         foreach (var row in levels.Select(r => r.Split(' ')))
             foreach (var range in row.Skip(1).Select(r => r.Split('-').Select(int.Parse).ToArray()))
                 if (n >= range[0] && n <= range[^1]) return game.GetType(row[0]);
