@@ -12,11 +12,11 @@ namespace UnityEngine
 
         float UnitsPerPixel => 2 * orthographicSize / Screen.height;
 
-        // Orthographic: the ray starts at the camera's depth and looks along +z.
+        // Orthographic: the ray starts at the camera's depth and looks along +z, into the board.
         public Ray ScreenPointToRay(Vector3 position)
         {
             var origin = transform.position + new Vector3((position.x - Screen.width / 2f) * UnitsPerPixel, (position.y - Screen.height / 2f) * UnitsPerPixel, 0);
-            return new Ray(origin, Vector3.forward);
+            return new Ray(origin);
         }
 
         public Vector3 WorldToScreenPoint(Vector3 position)
@@ -29,8 +29,7 @@ namespace UnityEngine
     public struct Ray
     {
         public Vector3 origin { get; }
-        public Vector3 direction { get; }
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+        public Ray(Vector3 origin) { this.origin = origin; }
     }
 
     public struct RaycastHit2D
@@ -68,7 +67,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject { get; }
-        public Collider2D collider => gameObject.GetComponent<Collider2D>();
         public Collision2D(GameObject other) { gameObject = other; }
     }
 

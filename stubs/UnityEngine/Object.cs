@@ -23,15 +23,7 @@ namespace UnityEngine
         public override bool Equals(object other) => other is Object o ? this == o : other == null && this == null;
         public override int GetHashCode() => base.GetHashCode();
 
-        public static void Destroy(Object obj)
-        {
-            if (obj is GameObject go) go.DestroyAll();
-            else if (obj is Component c && c != null)
-            {
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-            }
-        }
+        public static void Destroy(GameObject obj) => obj.DestroyAll();
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -58,7 +50,7 @@ namespace UnityEngine
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-        public GameObject(string name = "New Game Object")
+        public GameObject(string name)
         {
             this.name = name;
             transform = new Transform();
@@ -178,7 +170,6 @@ namespace UnityEngine
             set => rotation = Quaternion.Euler(value);
         }
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
     }
 }

@@ -132,8 +132,8 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float timeScale = 1f;
-        public static float deltaTime => timeScale / 60f;
+        // A fixed step: 60 frames a second.
+        public static float deltaTime => 1 / 60f;
         public static float time { get; internal set; }
     }
 
