@@ -98,6 +98,10 @@ public static class Host
         own.AddComponent<AudioSource>();
         script = (MonoBehaviour)own.AddComponent(type);
         Fill(script);
+        // Each text sits inside its panel (greatJobText in greatJobObject), shown and hidden with it.
+        foreach (var text in type.GetFields().Where(f => f.Name.EndsWith("Text") && f.FieldType == typeof(Text)))
+            if (type.GetField(text.Name[..^4] + "Object")?.GetValue(script) is GameObject panel)
+                ((Text)text.GetValue(script)).transform.parent = panel.transform;
     }
 
     // Gives each empty public field an object named after it, holding the component it names.
@@ -194,7 +198,10 @@ public static class Host
                 break;
             case "press":
                 var method = script == null ? null : script.GetType().GetMethod(words[1], BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
+                var button = Regex.Match(words[1], @"^Tap(\w+Button)$").Groups[1].Value;
                 if (method == null) Console.WriteLine("  no button calls " + words[1]);
+                else if (made.TryGetValue(button, out var shown) && !shown.activeInHierarchy)
+                    Console.WriteLine("  " + button + " is not shown: nothing is pressed");
                 else
                 {
                     try { method.Invoke(script, null); }
