@@ -41,7 +41,67 @@ public class MainMenuManagerScript : MonoBehaviour
 		// The checks run from the highest level down, so the first true flag wins and the label
 		// shows the furthest unlocked level even if lower flags are also set. A new level must be
 		// checked above the ones below it, or it will never be reached.
-		if (DataScript.data.level80Unlocked == true) {
+		if (DataScript.data.level100Unlocked == true) {
+			playLevelText.text = "-100-";
+		}
+		else if (DataScript.data.level99Unlocked == true) {
+			playLevelText.text = "-99-";
+		}
+		else if (DataScript.data.level98Unlocked == true) {
+			playLevelText.text = "-98-";
+		}
+		else if (DataScript.data.level97Unlocked == true) {
+			playLevelText.text = "-97-";
+		}
+		else if (DataScript.data.level96Unlocked == true) {
+			playLevelText.text = "-96-";
+		}
+		else if (DataScript.data.level95Unlocked == true) {
+			playLevelText.text = "-95-";
+		}
+		else if (DataScript.data.level94Unlocked == true) {
+			playLevelText.text = "-94-";
+		}
+		else if (DataScript.data.level93Unlocked == true) {
+			playLevelText.text = "-93-";
+		}
+		else if (DataScript.data.level92Unlocked == true) {
+			playLevelText.text = "-92-";
+		}
+		else if (DataScript.data.level91Unlocked == true) {
+			playLevelText.text = "-91-";
+		}
+		else if (DataScript.data.level90Unlocked == true) {
+			playLevelText.text = "-90-";
+		}
+		else if (DataScript.data.level89Unlocked == true) {
+			playLevelText.text = "-89-";
+		}
+		else if (DataScript.data.level88Unlocked == true) {
+			playLevelText.text = "-88-";
+		}
+		else if (DataScript.data.level87Unlocked == true) {
+			playLevelText.text = "-87-";
+		}
+		else if (DataScript.data.level86Unlocked == true) {
+			playLevelText.text = "-86-";
+		}
+		else if (DataScript.data.level85Unlocked == true) {
+			playLevelText.text = "-85-";
+		}
+		else if (DataScript.data.level84Unlocked == true) {
+			playLevelText.text = "-84-";
+		}
+		else if (DataScript.data.level83Unlocked == true) {
+			playLevelText.text = "-83-";
+		}
+		else if (DataScript.data.level82Unlocked == true) {
+			playLevelText.text = "-82-";
+		}
+		else if (DataScript.data.level81Unlocked == true) {
+			playLevelText.text = "-81-";
+		}
+		else if (DataScript.data.level80Unlocked == true) {
 			playLevelText.text = "-80-";
 		} 
 		else if (DataScript.data.level79Unlocked == true) {
@@ -336,7 +396,7 @@ public class MainMenuManagerScript : MonoBehaviour
         GetComponent<AudioSource>().Play();
 
 
-		// Same highest-first order as the label, but starting at level 100. Each branch has to
+		// Same highest-first order as the label, starting at level 100. Each branch has to
 		// keep its scene name and its levelSelected number matched. For example, level 9 loads
 		// "GameScene9" with levelSelected 9.
 		if(DataScript.data.level100Unlocked == true)
