@@ -1101,10 +1101,8 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
             yield return null;
         }
         rotateSphere.transform.rotation = toAngle;
-        // This sets canTap back to true even if the game ended during the turn. If the last move's
-        // rotation finishes after a win or loss, taps become possible again, although the
-        // zero-move check in Update turns them off once more.
-        canTap = true;
+        // Taps are enabled again only if the game has not ended and moves remain.
+        canTap = !gameOver && currentMoves > 0;
     }
 
     //Change Temporarily Hex Colors
