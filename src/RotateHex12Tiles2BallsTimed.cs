@@ -140,6 +140,7 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
     public AudioSource loseSlide;
 
     private bool pauseButtonTapped = false;
+    private bool forwardTapped = false;
 
     float targetTime = 1;
 
@@ -976,6 +977,11 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
 
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
         StartCoroutine(EnableGravity());
 
