@@ -751,8 +751,7 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 				}
 			}
 
-			// With no moves left, input stays off every frame, even after a RotateCircle sets
-			// canTap back to true.
+			// With no moves left, input stays off every frame.
 			if (currentMoves == 0) {
 				canTap = false;
 				// The out-of-moves loss is held back until both balls have no vertical speed.
@@ -926,7 +925,7 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 			yield return null;
 		}
 		rotateSphere.transform.rotation = toAngle;
-		canTap = true;
+		canTap = !gameOver && currentMoves > 0;
 	}
 
 	/// <summary>
