@@ -982,7 +982,7 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 		// build up over many turns.
 		rotateSphere.transform.rotation = toAngle;
 
-		canTap = true;
+		canTap = !gameOver && currentMoves > 0;
 
 	}
 
