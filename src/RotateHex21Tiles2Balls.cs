@@ -68,6 +68,8 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 
 	//prevents the player from touching rotators before blocks have finished falling
 	bool canTap;
+	//true while a tile rotation is playing
+	bool rotating;
 
 	//constant timer to determine when a game is lost
 	private float targetTime = 1.0f;
@@ -1196,7 +1198,7 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 				canTap = false;
 
 				//this looks for if the Balls are at the side of Start boxes when currentMoves is 0
-				if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f))
+				if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) && !rotating)
 				{
 					if (Mathf.Approximately(bodyBall2.velocity.y, 0.0f))
 					{
@@ -1394,6 +1396,7 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 		// Blocks new taps for the whole turn. A second tap cannot start another rotation on any
 		// tile, or cost a move, until this one ends.
 		canTap = false;
+		rotating = true;
 		var rotateSphere = rotateHex;
 		var fromAngle = rotateSphere.transform.rotation;
 		// The target is the current Euler angles plus the offset. Repeated taps keep adding 60
@@ -1410,6 +1413,7 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 		// turn should be an exact multiple of 60 degrees.
 		rotateSphere.transform.rotation = toAngle;
 		canTap = true;
+		rotating = false;
 
 	}
 
