@@ -377,15 +377,15 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
                 gameWon = true;
             }
 
-            // Once moves run out, the level is lost only after the ball's vertical speed has
-            // stayed near zero for a total of targetTime, 1 second, and the ball has not won.
+            // Once moves run out, the level is lost only after the ball's speed has
+            // stayed near zero for targetTime, 1 second, and the ball has not won.
             if (currentMoves == 0)
             {
                 canTap = false;
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0) == true)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) == true)
                 {
-                    // targetTime is never reset, so the 1 second adds up across every frame the
-                    // ball seems still, not one unbroken pause.
+                    // targetTime is reset whenever the ball moves, so the 1 second must be one
+                    // unbroken pause.
                     targetTime -= Time.deltaTime;
 
                     if (targetTime <= 0.0f && gameOver == false && hm.ball1Win == false)
@@ -393,6 +393,10 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
                         gameOver = true;
                         gameLost = true;
                     }
+                }
+                else
+                {
+                    targetTime = 1.0f;
                 }
             }
 
