@@ -518,12 +518,12 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
             }
 
             // Once the last move is used, tapping stops. The loss timer only runs on frames where
-            // the ball has no vertical speed, so a ball still falling or rolling toward the goal
-            // gets its chance first.
+            // the ball has no vertical or horizontal speed, so a ball still falling or rolling
+            // toward the goal gets its chance first.
             if (currentMoves == 0)
             {
                 canTap = false;
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0))
+                if (Mathf.Approximately(bodyBall1.velocity.y, 0) && Mathf.Approximately(bodyBall1.velocity.x, 0))
                 {
                     // targetTime is never reset, so the ball must be still for about one second in
                     // total (1.0 minus summed frame times) before the loss is declared.
