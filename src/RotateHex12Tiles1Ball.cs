@@ -874,9 +874,8 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 	  	}
 	  	// Snaps to the exact target so small float errors don't build up over many moves.
 	  	rotateSphere.transform.rotation = toAngle;
-		// This turns tapping back on even when no moves remain. Update sets canTap false again on
-		// the next frame once currentMoves is 0.
-		canTap = true;
+		// Tapping comes back only while the game runs and moves remain.
+		canTap = !gameOver && currentMoves > 0;
 	}
 
 	/// <summary>

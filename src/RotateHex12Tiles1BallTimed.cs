@@ -817,7 +817,7 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 			yield return null;
 		}
 		rotateSphere.transform.rotation = toAngle;
-		canTap = true;
+		canTap = !gameOver && currentTime > 0;
 	}
 
 	/// <summary>

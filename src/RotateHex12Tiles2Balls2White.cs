@@ -733,7 +733,7 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 			yield return null;
 		}
 		rotateSphere.transform.rotation = toAngle;
-		canTap = true;
+		canTap = !gameOver && currentMoves > 0;
 	}
 
 	/// <summary>

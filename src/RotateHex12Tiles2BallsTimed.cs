@@ -883,7 +883,7 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
         // Snaps to the exact target, because the loop exits with t just under 1. Without the snap,
         // small angle errors would pile up over many turns.
         rotateSphere.transform.rotation = toAngle;
-        canTap = true;
+        canTap = !gameOver && currentTime > 0;
     }
 
     /// <summary>

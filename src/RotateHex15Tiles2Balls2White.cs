@@ -923,7 +923,7 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
         // The loop can stop just short of t = 1, so the rotation is snapped to the exact target.
         rotateSphere.transform.rotation = toAngle;
 
-        canTap = true;
+        canTap = !gameOver && currentMoves > 0;
 
 
     }

@@ -1103,7 +1103,7 @@ IEnumerator RotateCircle(GameObject rotateHex, Vector3 byAngles, float inTime)
 	}
 	rotateSphere.transform.rotation = toAngle;
 
-	canTap = true;
+	canTap = !gameOver && currentMoves > 0;
 }
 
 	/// <summary>

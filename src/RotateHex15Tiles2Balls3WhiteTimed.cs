@@ -1060,7 +1060,7 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
         // many turns.
         rotateSphere.transform.rotation = toAngle;
 
-        canTap = true;
+        canTap = !gameOver && currentTime > 0;
     }
 
     /// <summary>

@@ -1118,7 +1118,7 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
             yield return null;
         }
         rotateSphere.transform.rotation = toAngle;
-        canTap = true;
+        canTap = !gameOver && currentTime > 0;
     }
 
     /// <summary>

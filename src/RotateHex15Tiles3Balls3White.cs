@@ -1704,8 +1704,7 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
             // totalMoves at 0, so taps are switched off from the first frame.
             if (currentMoves == 0)
             {
-                // This clears canTap on every frame once the moves run out. It overrides the
-                // canTap = true that a running RotateCircle sets when its last turn ends.
+                // This clears canTap on every frame once the moves run out.
                 canTap = false;
 
                 // Only the y velocity is checked, so a ball rolling sideways on a flat surface
@@ -1963,9 +1962,9 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
         // rounding left over from each turn would add up over many moves.
         rotateSphere.transform.rotation = toAngle;
 
-        // Taps come back on only after the turn completes. Update clears this again each frame
-        // once no moves remain.
-        canTap = true;
+        // Taps come back on only after the turn completes, and only while the game runs and moves
+        // remain.
+        canTap = !gameOver && currentMoves > 0;
     }
 
     /// <summary>

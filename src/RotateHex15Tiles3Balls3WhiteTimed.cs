@@ -1101,7 +1101,7 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 			yield return null;
 		}
 		rotateSphere.transform.rotation = toAngle;
-		canTap = true;
+		canTap = !gameOver && currentTime > 0;
 
 	}
 

@@ -1412,7 +1412,7 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 		// Snaps to the exact target so small leftover error does not add up over many turns. Each
 		// turn should be an exact multiple of 60 degrees.
 		rotateSphere.transform.rotation = toAngle;
-		canTap = true;
+		canTap = !gameOver && currentMoves > 0;
 		rotating = false;
 
 	}

@@ -1222,8 +1222,7 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
             // the level.
             if (currentMoves == 0)
             {
-                // Taps are blocked from the frame the budget runs out, even if a rotation later
-                // sets canTap back to true.
+                // Taps are blocked from the frame the budget runs out.
                 canTap = false;
                 // Only vertical velocity is checked. A ball rolling sideways with no vertical
                 // speed still counts as still.
@@ -1451,9 +1450,8 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
         }
         rotateHex.transform.rotation = toAngle;
 
-        // canTap is turned back on here even if the last move was just used. When currentMoves is
-        // zero, Update clears it again in the same frame.
-        canTap = true;
+        // canTap is turned back on here only while the game runs and moves remain.
+        canTap = !gameOver && currentMoves > 0;
     }
 
     /// <summary>

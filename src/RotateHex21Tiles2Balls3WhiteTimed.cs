@@ -1427,7 +1427,7 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 		// degree steps from building up error.
 		rotateSphere.transform.rotation = toAngle;
 
-		canTap = true;
+		canTap = !gameOver && currentTime > 0;
 	}
 
 	//FLASHES BETWEEN WHITE AND ANOTHER COLOR

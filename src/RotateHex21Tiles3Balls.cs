@@ -1292,8 +1292,8 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 
 		softSlide.Play();
 
-		// Only one rotation can be in flight at a time. canTap returns to true at the end even if
-		// the game has ended during the turn.
+		// Only one rotation can be in flight at a time. canTap returns to true at the end unless
+		// the game has ended or the moves ran out.
 		canTap = false;
 
 		GameObject rotateSphere = rotateHex;
@@ -1309,7 +1309,7 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 		}
 		rotateSphere.transform.rotation = toAngle;
 
-		canTap = true;
+		canTap = !gameOver && currentMoves > 0;
 	}
 	
 	/// <summary>

@@ -2374,9 +2374,8 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
         // Snaps to the exact target, because the loop stops just short of t = 1 and the small
         // float error would otherwise build up over turns.
         rotateSphere.transform.rotation = toAngle;
-        // Re-enables tapping on every finish. Tapping also comes back here if it was turned off
-        // mid-turn, for example when the moves ran out.
-        canTap = true;
+        // Re-enables tapping on finish, unless the game has ended or the moves ran out mid-turn.
+        canTap = !gameOver && currentMoves > 0;
     }
 
     /// <summary>

@@ -1588,7 +1588,7 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 			yield return null;
 		}
 		rotateSphere.transform.rotation = toAngle;
-		canTap = true;
+		canTap = !gameOver && currentTime > 0;
 	}
 
 	/// <summary>

@@ -343,7 +343,7 @@ public class RotateHex2Tiles : MonoBehaviour {
             yield return null;
         }
         rotateSphere.transform.rotation = toAngle;
-        canTap = true;
+        canTap = !gameOver && currentMoves > 0;
     }
 
     IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)

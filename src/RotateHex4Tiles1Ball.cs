@@ -501,8 +501,8 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
     }
 
     /// <summary>
-    /// canTap is cleared for the whole turn and set again at the end, which also sets it true after
-    /// a win or loss if a turn was still running.
+    /// canTap is cleared for the whole turn and set again at the end, unless a win or loss
+    /// came during the turn or no moves remain.
     /// </summary>
     IEnumerator RotateCircle(GameObject rotateHex, Vector3 byAngles, float inTime)
     {
@@ -522,7 +522,7 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
         // Snapping to the target after the loop removes the gap left because t stops just under 1.
         rotateSphere.transform.rotation = toAngle;
 
-        canTap = true;
+        canTap = !gameOver && currentMoves > 0;
     }
 
     /// <summary>

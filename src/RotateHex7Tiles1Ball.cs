@@ -676,7 +676,7 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
             yield return null;
         }
         rotateSphere.transform.rotation = toAngle;
-        canTap = true;
+        canTap = !gameOver && currentMoves > 0;
     }
 
     /// <summary>

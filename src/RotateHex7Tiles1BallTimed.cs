@@ -571,7 +571,7 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
       yield return null;
     }
     rotateSphere.transform.rotation = toAngle;
-    canTap = true;
+    canTap = !gameOver && currentTime > 0;
   }
 
   IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)

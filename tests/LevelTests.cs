@@ -75,6 +75,15 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void TapsStayOffOnceALevelIsWonDuringATurn()
+    {
+        Play(3);
+        Run("tap RotateCircle1", "wait 0.2", "hit Ball1 Base1", "wait 1.5", "tap RotateCircle2", "wait 1.1");
+        Assert.Equal("2", Text("CurrentMovesText"));
+        Assert.Equal(0f, Turn("RotateCircle2"));
+    }
+
+    [Fact]
     public void BallAtRestOnceMovesAreSpentLosesAndReloadsTheLevel()
     {
         Play(1);
