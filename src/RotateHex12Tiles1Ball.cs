@@ -160,6 +160,7 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
    	/// runs.
    	/// </summary>
    	private bool pauseButtonTapped;
+   	private bool forwardTapped;
 
     /// <summary>
     /// Gravity is zeroed before the intro so nothing falls while the pieces slide in. TurnOnGravity
@@ -970,6 +971,11 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 	/// </summary>
 	public void TapForwardButton()
 	{
+		if (forwardTapped)
+		{
+			return;
+		}
+		forwardTapped = true;
 		click.Play();
 		StartCoroutine( EnableGravity() );
    		if (DataScript.data.levelSelected == 10)

@@ -132,6 +132,7 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 
 	bool rotateRight = true;
 	bool pauseButtonTapped = false;
+	bool forwardTapped = false;
 
 	//Timer
 	float currentTime;
@@ -907,6 +908,11 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 
 	public void TapForwardButton()
 	{
+		if (forwardTapped)
+		{
+			return;
+		}
+		forwardTapped = true;
 		click.Play();
 		StartCoroutine(EnableGravity());
 		// The checks run from highest to lowest on purpose. Each branch raises levelSelected, so

@@ -136,6 +136,7 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
     public AudioSource loseSlide;
     // Buttons
     private bool pauseButtonTapped;
+    private bool forwardTapped;
 
     // Use this for initialization
     void Start () {
@@ -1175,6 +1176,10 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
     }
 
     public void TapForwardButton () {
+        if (forwardTapped) {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
         StartCoroutine(EnableGravity());
         // The checks run from level 18 down to 16 so that a level just advanced is not matched

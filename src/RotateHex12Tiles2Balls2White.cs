@@ -142,6 +142,7 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 	public AudioSource hexSet;
 	public AudioSource loseSlide;
 	private bool pauseButtonTapped;
+	private bool forwardTapped;
 
 	// Use this for initialization
 	void Start () {
@@ -803,6 +804,10 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 	}
 
 	public void TapForwardButton() {
+		if (forwardTapped) {
+			return;
+		}
+		forwardTapped = true;
 		click.Play ();
 		StartCoroutine (EnableGravity ());
 		// The 32 check must come before the 31 check. The 31 branch changes levelSelected to 32,

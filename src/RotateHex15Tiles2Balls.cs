@@ -170,6 +170,7 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 
 	private string loadSceneString = "MainMenu";
 	bool pauseButtonTapped = false;
+	bool forwardTapped = false;
 
 	void Start()
 	{
@@ -1013,6 +1014,11 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 	/// </summary>
 	public void TapForwardButton()
 	{
+		if (forwardTapped)
+		{
+			return;
+		}
+		forwardTapped = true;
 		click.Play ();
 		StartCoroutine (EnableGravity ());
 		if (DataScript.data.levelSelected == 21) {

@@ -405,6 +405,7 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
 
     // Update is called once per frame
     private bool pauseButtonTapped = false;
+    private bool forwardTapped = false;
     void Update()
     {
         // While paused, neither taps nor the win and loss checks run, but the shake block further
@@ -1006,6 +1007,11 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
 
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
         StartCoroutine(EnableGravity());
         // The checks go from 35 down to 33 because each one changes levelSelected. In rising

@@ -198,6 +198,7 @@ public class RotateHex15Tiles2Balls3White : MonoBehaviour
 	public AudioSource loseSlide;
 
 	bool pauseButtonTapped = false;
+	bool forwardTapped = false;
 
 	/// <summary>
 	/// Order matters here. Gravity is zeroed and the balls are hidden before the pieces slide into
@@ -1189,6 +1190,10 @@ IEnumerator RotateCircle(GameObject rotateHex, Vector3 byAngles, float inTime)
 	}
 
 	public void TapForwardButton() {
+		if (forwardTapped) {
+			return;
+		}
+		forwardTapped = true;
 		click.Play ();
 
 		StartCoroutine (EnableGravity ());

@@ -164,6 +164,7 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
     public AudioSource hexSet;
     public AudioSource loseSlide;
     private bool pauseButtonTapped = false;
+    private bool forwardTapped = false;
     private string loadSceneString = "MainMenu";
     /// <summary>
     /// Default time limit. Start overrides it for levels 41 and 42.
@@ -1158,6 +1159,11 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
     /// </summary>
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
 
         StartCoroutine(EnableGravity());

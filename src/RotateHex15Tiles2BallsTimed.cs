@@ -158,6 +158,7 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
     public AudioSource loseSlide;
 
     bool pauseButtonTapped;
+    bool forwardTapped;
 
 	float currentTime;
 	public Text countdownText;
@@ -1222,6 +1223,11 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
 
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
 
         StartCoroutine(EnableGravity());

@@ -185,6 +185,7 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 	private string loadSceneString = "MainMenu";
 
 	private bool pauseButtonTapped;
+	private bool forwardTapped;
 
 	/// <summary>
 	/// The scene starts with gravity at zero, the balls hidden and taps off. The pieces can then
@@ -1077,6 +1078,11 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 	/// </summary>
 	public void TapForwardButton()
 	{
+		if (forwardTapped)
+		{
+			return;
+		}
+		forwardTapped = true;
 		click.Play ();
 		StartCoroutine(EnableGravity());
 		if (DataScript.data.levelSelected == 47) 

@@ -62,6 +62,7 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
     private bool gameLost;
     private bool gameWon;
     private bool pauseButtonTapped;
+    private bool forwardTapped;
     private bool rotateRight = true;
 
     /// <summary>
@@ -2091,6 +2092,11 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
 
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
 
         StartCoroutine(EnableGravity());

@@ -181,6 +181,7 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 
 	bool rotateRight = true;
 	bool pauseButtonTapped;
+	bool forwardTapped;
 
 	float targetTime = 1.0f;
 
@@ -1177,6 +1178,10 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 	}
 
 	public void TapForwardButton(){
+		if (forwardTapped) {
+			return;
+		}
+		forwardTapped = true;
 		click.Play();
 
 		StartCoroutine (EnableGravity ());

@@ -199,6 +199,7 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 	public AudioSource loseSlide;
 
 	bool pauseButtonTapped;
+	bool forwardTapped;
 	string loadSceneString = "MainMenu";
 
 	private void Start()
@@ -1506,6 +1507,11 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 
 	public void TapForwardButton()
 	{
+		if (forwardTapped)
+		{
+			return;
+		}
+		forwardTapped = true;
 		click.Play();
 		StartCoroutine(EnableGravity());
 		if (DataScript.data.levelSelected == 25)

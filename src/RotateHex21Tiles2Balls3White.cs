@@ -212,6 +212,7 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
     public AudioSource loseSlide;
 
     bool pauseButtonTapped;
+    bool forwardTapped;
 
     /// <summary>
     /// Seconds of still-ball frames needed after the last move before a loss is called. The value
@@ -1555,6 +1556,11 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
 
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
         StartCoroutine(EnableGravity());
 

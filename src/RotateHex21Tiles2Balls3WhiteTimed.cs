@@ -206,6 +206,7 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 
 	//PAUSE AND QUIT BUTTON
 	private bool pauseButtonTapped;
+	private bool forwardTapped;
 
 	//TIMED OBJECTIVE
 	private float currentTime = 0f;
@@ -1520,6 +1521,11 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 	//FORWARD BUTTON
 	public void TapForwardButton()
 	{
+		if (forwardTapped)
+		{
+			return;
+		}
+		forwardTapped = true;
 		click.Play ();
 		StartCoroutine (EnableGravity ());
 

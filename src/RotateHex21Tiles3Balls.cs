@@ -207,6 +207,7 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 
 	// Other Variables/Objects
 	private bool pauseButtonTapped;
+	private bool forwardTapped;
 	/// <summary>
 	/// Clockwise is the default turn direction, matching the initial button image.
 	/// </summary>
@@ -1395,6 +1396,10 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 	}
 
 	public void TapForwardButton() {
+		if (forwardTapped) {
+			return;
+		}
+		forwardTapped = true;
 		click.Play();
 
 		StartCoroutine (EnableGravity ());

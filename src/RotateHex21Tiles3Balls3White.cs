@@ -235,6 +235,7 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
     public AudioSource hexSet;
     public AudioSource loseSlide;
     bool pauseButtonTapped;
+    bool forwardTapped;
     /// <summary>
     /// Scene that LoadNextSceneCoroutine opens. Each tap handler overwrites it before starting the
     /// load.
@@ -2503,6 +2504,11 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
     /// </summary>
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
         StartCoroutine(EnableGravity());
         // Checked from the highest level down. After one branch sets levelSelected to the next

@@ -203,6 +203,7 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 	
 	// tap on pause button
 	private bool pauseButtonTapped;
+	private bool forwardTapped;
 	
 	// this is for the timer
 	private float currentTime = 0f;
@@ -1666,6 +1667,10 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 	}
 
 	public void TapForwardButton() {
+		if (forwardTapped) {
+			return;
+		}
+		forwardTapped = true;
 		click.Play ();
 		StartCoroutine (EnableGravity ());
 		// These checks run in descending level order because each branch rewrites levelSelected. A

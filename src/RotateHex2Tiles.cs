@@ -66,6 +66,7 @@ public class RotateHex2Tiles : MonoBehaviour {
     public AudioSource hexSet;
     public AudioSource loseSlide;
     private bool pauseButtonTapped;
+    private bool forwardTapped;
     private string loadSceneString = "MainMenu";
 
     // Use this for initialization
@@ -414,6 +415,11 @@ public class RotateHex2Tiles : MonoBehaviour {
 
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
         StartCoroutine(EnableGravity());
         // Level 2 must be checked before level 1. Otherwise the level 1 branch would set

@@ -91,6 +91,7 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
     public AudioSource loseSlide;
 
     private bool pauseButtonTapped = false;
+    private bool forwardTapped = false;
 
     private string loadSceneString = "MainMenu";
 
@@ -607,6 +608,11 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
 
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
 
         StartCoroutine(EnableGravity());

@@ -117,6 +117,7 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
     public AudioSource loseSlide;
 
     bool pauseButtonTapped;
+    bool forwardTapped;
     /// <summary>
     /// Seconds of stillness needed after the last move before a loss is declared. Counted down in
     /// Update.
@@ -770,6 +771,11 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
 
     public void TapForwardButton()
     {
+        if (forwardTapped)
+        {
+            return;
+        }
+        forwardTapped = true;
         click.Play();
         StartCoroutine(EnableGravity());
 

@@ -86,6 +86,7 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
   public AudioSource hexSet;
   public AudioSource loseSlide;
   private bool pauseButtonTapped;
+  private bool forwardTapped;
 
   private float targetTime = 1f;
 
@@ -640,6 +641,11 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
 
   public void TapForwardButton()
   {
+    if (forwardTapped)
+    {
+      return;
+    }
+    forwardTapped = true;
     click.Play();
     StartCoroutine(EnableGravity());
     // Level 12 is checked first: checking 11 first would change levelSelected to 12 and the second

@@ -33,7 +33,7 @@ public class LevelTests : GameTest
         unlocked.SetValue(Data, false);
         LoadSave();
         Assert.True((bool)unlocked.GetValue(Data));
-        Assert.Contains("scene GameScene" + (level + 1), Run("press TapForwardButton", "wait 6"));
+        Assert.Contains("scene GameScene" + (level + 1), Run("press TapForwardButton", "press TapForwardButton", "wait 6"));
         Assert.Equal(level + 1, Data.levelSelected);
     }
 
