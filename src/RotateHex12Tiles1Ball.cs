@@ -57,6 +57,7 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
    	private SpriteRenderer transparentSprite;
 
     private bool canTap;
+    private bool rotating;
     private bool gameOver;
     private bool gameLost;
     private bool gameWon;
@@ -721,7 +722,7 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 		        	canTap = false;
 		        	// Mathf.Approximately is used because the velocity is a float and is rarely
 		        	// exactly 0.
-		        	if (Mathf.Approximately(bodyBall1.velocity.y, 0)) 
+		        	if (Mathf.Approximately(bodyBall1.velocity.y, 0) && !rotating) 
 		        	{
 		        		targetTime -= Time.deltaTime;
 					   	// The win check here keeps a ball that has reached its goal, but not yet
@@ -863,6 +864,7 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 	{
 		softSlide.Play();
 	  	canTap = false;
+	  	rotating = true;
 	  	GameObject rotateSphere = rotateHex; 
 	  	var fromAngle = rotateSphere.transform.rotation;
 	  	// The target is computed from the current Euler angles plus the step, so repeated taps add
@@ -877,6 +879,7 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 	  	rotateSphere.transform.rotation = toAngle;
 		// Tapping comes back only while the game runs and moves remain.
 		canTap = !gameOver && currentMoves > 0;
+		rotating = false;
 	}
 
 	/// <summary>

@@ -54,6 +54,7 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 	SpriteRenderer transparentSprite;
 
 	bool canTap = false;
+	bool rotating;
 	bool gameOver = false;
 	bool gameLost = false;
 	bool gameWon = false;
@@ -637,7 +638,7 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 					// zero for a total of targetTime (1 s). A ball still falling toward the goal
 					// can therefore still win. The wait accumulates only on frames when the ball
 					// is still, and it is never reset.
-					if (Mathf.Approximately(bodyBall1.velocity.y, 0))
+					if (Mathf.Approximately(bodyBall1.velocity.y, 0) && !rotating)
 					{
 						targetTime -= Time.deltaTime;
 
@@ -807,6 +808,7 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 	{
 		softSlide.Play();
 		canTap = false;
+		rotating = true;
 		var rotateSphere = rotateHex;
 		var fromAngle = rotateSphere.transform.rotation;
 		// The target is built from Euler angles plus the offset, so repeated turns add up in steps
@@ -819,6 +821,7 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 		}
 		rotateSphere.transform.rotation = toAngle;
 		canTap = !gameOver && currentTime > 0;
+		rotating = false;
 	}
 
 	/// <summary>

@@ -52,6 +52,7 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
     private SpriteRenderer sprite;
     private SpriteRenderer transparentSprite;
     private bool canTap;
+    private bool rotating;
     private bool gameOver;
     private bool gameLost;
     private bool gameWon;
@@ -947,7 +948,7 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
             if (currentMoves == 0) {
                 canTap = false;
                 if (Mathf.Approximately(bodyBall1.velocity.y, 0) &&
-                    Mathf.Approximately(bodyBall2.velocity.y, 0)) {
+                    Mathf.Approximately(bodyBall2.velocity.y, 0) && !rotating) {
                     targetTime -= Time.deltaTime;
                     if (targetTime <= 0.0f && !gameOver) {
                         // A loss is only declared if at least one ball has not reached home. If
@@ -1094,6 +1095,7 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
     {
         softSlide.Play();
         canTap = false;
+        rotating = true;
         var rotateSphere = rotateHex;
         var fromAngle = rotateSphere.transform.rotation;
         var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
@@ -1104,6 +1106,7 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
         rotateSphere.transform.rotation = toAngle;
         // Taps are enabled again only if the game has not ended and moves remain.
         canTap = !gameOver && currentMoves > 0;
+        rotating = false;
     }
 
     //Change Temporarily Hex Colors

@@ -58,6 +58,7 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 	private SpriteRenderer sprite;
 	private SpriteRenderer transparentSprite;
 	private bool canTap;
+	private bool rotating;
 	private bool gameOver;
 	private bool gameLost;
 	private bool gameWon;
@@ -588,7 +589,7 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 			// still not home when the count runs out.
 			if (currentMoves == 0) { 
 				canTap = false;
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0f)) {
+				if (Mathf.Approximately (bodyBall1.velocity.y, 0f) && !rotating) {
 					if (Mathf.Approximately (bodyBall2.velocity.y, 0f)) {
 						targetTime -= Time.deltaTime;
 						if (targetTime <= 0.0f && gameOver == false) {
@@ -724,6 +725,7 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 	IEnumerator RotateCircle(GameObject rotateHex, Vector3 byAngles, float inTime) {
 		softSlide.Play ();
 		canTap = false;
+		rotating = true;
 		var rotateSphere = rotateHex;
 		var fromAngle = rotateSphere.transform.rotation;
 		// The target comes from current Euler angles plus the offset, so repeated turns add up.
@@ -735,6 +737,7 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 		}
 		rotateSphere.transform.rotation = toAngle;
 		canTap = !gameOver && currentMoves > 0;
+		rotating = false;
 	}
 
 	/// <summary>

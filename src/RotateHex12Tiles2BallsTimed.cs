@@ -57,6 +57,7 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
     private SpriteRenderer transparentSprite;
 
     private bool canTap = false;
+    private bool rotating;
     private bool gameOver = false;
     private bool gameLost = false;
     private bool gameWon = false;
@@ -658,7 +659,7 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
                     canTap = false;
                     // The loss is declared only when both balls have no vertical speed, so a ball
                     // still falling at zero can still land home and win.
-                    if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f))
+                    if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) && !rotating)
                     {
                         if (Mathf.Approximately(bodyBall2.velocity.y, 0.0f))
                         {
@@ -867,6 +868,7 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
     {
         softSlide.Play();
         canTap = false;
+        rotating = true;
         var rotateSphere = rotateHex;
         var fromAngle = rotateSphere.transform.rotation;
         // The target is built from the current Euler angles plus the offset, so each turn adds 60
@@ -884,6 +886,7 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
         // small angle errors would pile up over many turns.
         rotateSphere.transform.rotation = toAngle;
         canTap = !gameOver && currentTime > 0;
+        rotating = false;
     }
 
     /// <summary>

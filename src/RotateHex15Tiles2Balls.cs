@@ -67,6 +67,7 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 	private SpriteRenderer transparentSprite;
 
 	private bool canTap;
+	private bool rotating;
 
 	private bool gameOver = false;
 	private bool gameLost = false;
@@ -758,7 +759,7 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 				// The out-of-moves loss is held back until both balls have no vertical speed.
 				// targetTime (1 second) then counts down only on frames when both are still; it is
 				// never reset, so stillness across several short pauses adds up.
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0.0f)) {
+				if (Mathf.Approximately (bodyBall1.velocity.y, 0.0f) && !rotating) {
 					if (Mathf.Approximately (bodyBall2.velocity.y, 0.0f)) {
 						targetTime -= Time.deltaTime;
 						if (targetTime <= 0.0f && !gameOver) {
@@ -911,6 +912,7 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 	{
 		softSlide.Play ();
 		canTap = false;
+		rotating = true;
 		var rotateSphere = rotateHex;
 
 		var fromAngle = rotateSphere.transform.rotation;
@@ -927,6 +929,7 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 		}
 		rotateSphere.transform.rotation = toAngle;
 		canTap = !gameOver && currentMoves > 0;
+		rotating = false;
 	}
 
 	/// <summary>

@@ -69,6 +69,7 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
     private SpriteRenderer transparentSprite;
 
     private bool canTap;
+    private bool rotating;
 
     private bool gameOver;
     private bool gameLost;
@@ -739,7 +740,7 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
 
                 // Only vertical speed is checked, and Mathf.Approximately treats tiny float noise
                 // as zero.
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) == true)
+                if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) == true && !rotating)
                 {
                     if (Mathf.Approximately(bodyBall2.velocity.y, 0.0f) == true)
                     {
@@ -911,6 +912,7 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
         softSlide.Play();
 
         canTap = false;
+        rotating = true;
         GameObject rotateSphere = rotateHex;
         Quaternion fromAngle = rotateSphere.transform.rotation;
         // The target is worked out from Euler angles, so each turn adds exactly byAngles to the
@@ -925,6 +927,7 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
         rotateSphere.transform.rotation = toAngle;
 
         canTap = !gameOver && currentMoves > 0;
+        rotating = false;
 
 
     }

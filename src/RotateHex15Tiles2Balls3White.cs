@@ -70,6 +70,7 @@ public class RotateHex15Tiles2Balls3White : MonoBehaviour
 	SpriteRenderer transparentSprite;
 
 	bool canTap = false;
+	bool rotating;
 	bool gameOver = false;
 	bool gameLost = false;
 	bool gameWon = false;
@@ -923,7 +924,7 @@ public class RotateHex15Tiles2Balls3White : MonoBehaviour
 
 				// Approximately is used rather than == because the physics velocity seldom lands
 				// on exactly 0.
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0))
+				if (Mathf.Approximately (bodyBall1.velocity.y, 0) && !rotating)
 				{
 
 					if (Mathf.Approximately (bodyBall2.velocity.y, 0))
@@ -1089,6 +1090,7 @@ IEnumerator RotateCircle(GameObject rotateHex, Vector3 byAngles, float inTime)
 {
 	softSlide.Play ();
 	canTap = false;
+	rotating = true;
 
 	GameObject rotateSphere = rotateHex;
 
@@ -1105,6 +1107,7 @@ IEnumerator RotateCircle(GameObject rotateHex, Vector3 byAngles, float inTime)
 	rotateSphere.transform.rotation = toAngle;
 
 	canTap = !gameOver && currentMoves > 0;
+	rotating = false;
 }
 
 	/// <summary>

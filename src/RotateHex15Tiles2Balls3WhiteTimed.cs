@@ -59,6 +59,7 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
     /// runs, so only one tile turns at a time.
     /// </summary>
     private bool canTap = false;
+    private bool rotating;
     /// <summary>
     /// Latches the first outcome, win or loss. Later triggers in the same level are then ignored.
     /// </summary>
@@ -828,7 +829,7 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
                     // Only ball1's vertical speed is checked. Settled time in targetTime counts
                     // down only on frames where that speed is about zero, so roughly 1 s of
                     // stillness is needed.
-                    if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f))
+                    if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) && !rotating)
                     {
                         targetTime -= Time.deltaTime;
                         if (targetTime <= 0.0f && gameOver == false)
@@ -1044,6 +1045,7 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
         softSlide.Play();
 
         canTap = false;
+        rotating = true;
 
         var rotateSphere = rotateHex;
         var fromAngle = rotateSphere.transform.rotation;
@@ -1062,6 +1064,7 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
         rotateSphere.transform.rotation = toAngle;
 
         canTap = !gameOver && currentTime > 0;
+        rotating = false;
     }
 
     /// <summary>

@@ -62,6 +62,7 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
     SpriteRenderer transparentSprite;
 
     private bool canTap = false;
+    private bool rotating;
     private bool gameOver = false;
     private bool gameLost = false;
     private bool gameWon = false;
@@ -894,7 +895,7 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
 					// its base after the clock shows 0. targetTime is never reset, so the 1 s is
 					// counted over all frames in which both balls are still, not over one unbroken
 					// stretch.
-					if (Mathf.Approximately(bodyBall1.velocity.y, 0f)) {
+					if (Mathf.Approximately(bodyBall1.velocity.y, 0f) && !rotating) {
 						if (Mathf.Approximately (bodyBall2.velocity.y, 0f)) {
 							targetTime -= Time.deltaTime;
 							if (targetTime <= 0f && gameOver == false) {
@@ -1104,6 +1105,7 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
         // Blocks every tap until this turn finishes, so a hex can't be given a second turn from a
         // half-turned angle. Taps on other hexes are blocked too for about inTime seconds.
         canTap = false;
+        rotating = true;
         GameObject rotateSphere = rotateHex;
 
         var fromAngle = rotateSphere.transform.rotation;
@@ -1120,6 +1122,7 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
         }
         rotateSphere.transform.rotation = toAngle;
         canTap = !gameOver && currentTime > 0;
+        rotating = false;
     }
 
     /// <summary>

@@ -72,6 +72,7 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 	private bool rotateRight = true;
 
 	private bool canTap;
+	private bool rotating;
 
 	private float targetTime = 1f;
 
@@ -809,7 +810,7 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 			if (currentMoves == 0) 
 			{
 				canTap = false;
-				if (Mathf.Approximately(bodyBall1.velocity.y, 0f) && (Mathf.Approximately(bodyBall2.velocity.y, 0f)) && (Mathf.Approximately(bodyBall3.velocity.y, 0f))) 
+				if (Mathf.Approximately(bodyBall1.velocity.y, 0f) && (Mathf.Approximately(bodyBall2.velocity.y, 0f)) && (Mathf.Approximately(bodyBall3.velocity.y, 0f)) && !rotating) 
 				{
 					targetTime -= Time.deltaTime;
 
@@ -967,6 +968,7 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 		softSlide.Play ();
 
 		canTap = false;
+		rotating = true;
 
 		var rotateSphere = rotateHex;
 
@@ -984,6 +986,7 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 		rotateSphere.transform.rotation = toAngle;
 
 		canTap = !gameOver && currentMoves > 0;
+		rotating = false;
 
 	}
 

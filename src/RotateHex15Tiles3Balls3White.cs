@@ -58,6 +58,7 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
     private SpriteRenderer transparentSprite;
 
     private bool canTap;
+    private bool rotating;
     private bool gameOver;
     private bool gameLost;
     private bool gameWon;
@@ -1710,7 +1711,7 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
 
                 // Only the y velocity is checked, so a ball rolling sideways on a flat surface
                 // still counts as settled.
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0))
+                if (Mathf.Approximately(bodyBall1.velocity.y, 0) && !rotating)
                 {
                     if (Mathf.Approximately(bodyBall2.velocity.y, 0))
                     {
@@ -1942,6 +1943,7 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
         softSlide.Play();
 
         canTap = false;
+        rotating = true;
 
         var rotateSphere = rotateHex;
 
@@ -1966,6 +1968,7 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
         // Taps come back on only after the turn completes, and only while the game runs and moves
         // remain.
         canTap = !gameOver && currentMoves > 0;
+        rotating = false;
     }
 
     /// <summary>

@@ -68,6 +68,7 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 	SpriteRenderer transparentSprite;
 
 	bool canTap;
+	bool rotating;
 	string loadSceneString = "MainMenu";
 	bool gameOver;
 	bool gameLost;
@@ -877,7 +878,7 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 
 					// Only vertical velocity is checked, and only for the three coloured balls.
 					// The white balls do not hold the loss back.
-					if (Mathf.Approximately (bodyBall1.velocity.y, 0)) {
+					if (Mathf.Approximately (bodyBall1.velocity.y, 0) && !rotating) {
 						if (Mathf.Approximately (bodyBall2.velocity.y, 0)) {
 							if (Mathf.Approximately (bodyBall3.velocity.y, 0)) {
 
@@ -1085,6 +1086,7 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 		// Input is blocked for the whole turn so a second tap cannot start an overlapping rotation
 		// on any tile. The timer still runs during the turn.
 		canTap = false;
+		rotating = true;
 
 		var rotateSphere = rotateHex;
 
@@ -1103,6 +1105,7 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 		}
 		rotateSphere.transform.rotation = toAngle;
 		canTap = !gameOver && currentTime > 0;
+		rotating = false;
 
 	}
 

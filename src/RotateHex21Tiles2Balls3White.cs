@@ -84,6 +84,7 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
     /// run out.
     /// </summary>
     bool canTap;
+    bool rotating;
     bool gameOver;
     bool gameLost;
     bool gameWon;
@@ -1227,7 +1228,7 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
                 canTap = false;
                 // Only vertical velocity is checked. A ball rolling sideways with no vertical
                 // speed still counts as still.
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0) == true)
+                if (Mathf.Approximately(bodyBall1.velocity.y, 0) == true && !rotating)
                 {
                     if (Mathf.Approximately(bodyBall2.velocity.y, 0) == true)
                     {
@@ -1435,6 +1436,7 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
         // The slide sound plays at the start of each turn.
         softSlide.Play();
         canTap = false;
+        rotating = true;
 
         var fromAngle = rotateHex.transform.rotation;
         // The target comes from Euler angles plus the step. For example, 0 degrees with a -60 step
@@ -1453,6 +1455,7 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
 
         // canTap is turned back on here only while the game runs and moves remain.
         canTap = !gameOver && currentMoves > 0;
+        rotating = false;
     }
 
     /// <summary>

@@ -72,6 +72,7 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 
 	//For locking rotation during animation
 	private bool canTap;
+	private bool rotating;
 
 	private bool gameOver;
 	private bool gameLost;
@@ -1158,7 +1159,7 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 
 					// The loss on timeout waits until both balls have no vertical speed, so a ball
 					// still falling at zero can land in its base and count as a win instead.
-					if (Mathf.Approximately (bodyBall1.velocity.y, 0f))
+					if (Mathf.Approximately (bodyBall1.velocity.y, 0f) && !rotating)
 					{
 						if (Mathf.Approximately (bodyBall2.velocity.y, 0f))
 						{
@@ -1413,6 +1414,7 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 		// Taps stay locked until the turn ends, so a tile never gets a second rotation while its
 		// Lerp from the stored start angle is still running.
 		canTap = false;
+		rotating = true;
 
 		var rotateSphere = rotateHex;
 		var fromAngle = rotateSphere.transform.rotation;
@@ -1429,6 +1431,7 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 		rotateSphere.transform.rotation = toAngle;
 
 		canTap = !gameOver && currentTime > 0;
+		rotating = false;
 	}
 
 	//FLASHES BETWEEN WHITE AND ANOTHER COLOR

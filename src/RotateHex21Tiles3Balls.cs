@@ -76,6 +76,7 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 
 	// Others
 	private bool canTap;
+	private bool rotating;
 	private bool gameOver;
 	private bool gameLost;
 	private bool gameWon;
@@ -1044,7 +1045,7 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 				canTap = false;
 				// Mathf.Approximately is used because a resting rigidbody's velocity is rarely
 				// exactly 0.
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0f)) {
+				if (Mathf.Approximately (bodyBall1.velocity.y, 0f) && !rotating) {
 					if (Mathf.Approximately (bodyBall2.velocity.y, 0f)) {
 						if (Mathf.Approximately (bodyBall3.velocity.y, 0f)) {
 							// targetTime is never restored, so it counts the total of still frames
@@ -1296,6 +1297,7 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 		// Only one rotation can be in flight at a time. canTap returns to true at the end unless
 		// the game has ended or the moves ran out.
 		canTap = false;
+		rotating = true;
 
 		GameObject rotateSphere = rotateHex;
 		var fromAngle = rotateSphere.transform.rotation;
@@ -1311,6 +1313,7 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 		rotateSphere.transform.rotation = toAngle;
 
 		canTap = !gameOver && currentMoves > 0;
+		rotating = false;
 	}
 	
 	/// <summary>

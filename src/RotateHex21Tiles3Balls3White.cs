@@ -91,6 +91,7 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
     /// moves run out, and after a win or loss.
     /// </summary>
     bool canTap;
+    bool rotating;
     /// <summary>
     /// Latches on the first win or loss so that later checks in Update cannot report a second
     /// result.
@@ -2132,7 +2133,7 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
                 canTap = false;
                 // Only vertical velocity is tested. A ball rolling sideways with no vertical speed
                 // counts as settled.
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0) == true)
+                if (Mathf.Approximately(bodyBall1.velocity.y, 0) == true && !rotating)
                 {
                     if (Mathf.Approximately(bodyBall2.velocity.y, 0) == true)
                     {
@@ -2362,6 +2363,7 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
         // Blocks taps during the turn so a second tap cannot start an overlapping rotation from a
         // half-turned angle.
         canTap = false;
+        rotating = true;
         var rotateSphere = rotateHex;
         var fromAngle = rotateSphere.transform.rotation;
         // The target is computed from the current Euler angles, so each tap adds 60° to wherever
@@ -2377,6 +2379,7 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
         rotateSphere.transform.rotation = toAngle;
         // Re-enables tapping on finish, unless the game has ended or the moves ran out mid-turn.
         canTap = !gameOver && currentMoves > 0;
+        rotating = false;
     }
 
     /// <summary>

@@ -71,6 +71,7 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 
 	// tap circles, change color
 	private bool canTap;
+	private bool rotating;
 	private bool gameOver;
 	private bool gameLost;
 	private bool gameWon;
@@ -1339,7 +1340,7 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 				// After time runs out, the loss is held back until all three coloured balls have
 				// zero vertical velocity. This gives a ball still falling into its base the chance
 				// to finish.
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0f)) {
+				if (Mathf.Approximately (bodyBall1.velocity.y, 0f) && !rotating) {
 					if (Mathf.Approximately (bodyBall2.velocity.y, 0f)) {
 						if (Mathf.Approximately (bodyBall3.velocity.y, 0f)) {	
 							// targetTime starts at 1 and is not reset here. It only counts down on
@@ -1575,6 +1576,7 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 	private IEnumerator RotateCircle(GameObject rotateHex, Vector3 byAngles, float inTime) {
 		softSlide.Play ();
 		canTap = false;
+		rotating = true;
 
 		var rotateSphere = rotateHex;
 		var fromAngle = rotateSphere.transform.rotation;
@@ -1590,6 +1592,7 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 		}
 		rotateSphere.transform.rotation = toAngle;
 		canTap = !gameOver && currentTime > 0;
+		rotating = false;
 	}
 
 	/// <summary>

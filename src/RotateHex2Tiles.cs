@@ -40,6 +40,7 @@ public class RotateHex2Tiles : MonoBehaviour {
     private SpriteRenderer transparentSprite;
     private bool rotateRight = true;
     private bool canTap;
+    private bool rotating;
     private bool gameOver;
     private bool gameLost;
     private bool gameWon;
@@ -243,7 +244,7 @@ public class RotateHex2Tiles : MonoBehaviour {
             if (currentMoves == 0)
             {
                 canTap = false;
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f))
+                if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) && !rotating)
                 {
                     targetTime -= Time.deltaTime;
                     // If the ball has already reached the goal, it is never counted as a loss,
@@ -332,6 +333,7 @@ public class RotateHex2Tiles : MonoBehaviour {
         // Taps are blocked until the turn finishes, so one piece can't get overlapping rotations.
         // At zero moves, Update sets canTap to false again every frame.
         canTap = false;
+        rotating = true;
         var rotateSphere = rotateHex;
         var fromAngle = rotateSphere.transform.rotation;
         // The target is the current angle plus the step. For example, 30° + (-60°) gives -30°.
@@ -345,6 +347,7 @@ public class RotateHex2Tiles : MonoBehaviour {
         }
         rotateSphere.transform.rotation = toAngle;
         canTap = !gameOver && currentMoves > 0;
+        rotating = false;
     }
 
     IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)

@@ -48,6 +48,7 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
     SpriteRenderer sprite;
     SpriteRenderer transparentSprite;
     private bool canTap;
+    private bool rotating;
 
     private bool rotateRight = true;
     private bool gameOver;
@@ -383,7 +384,7 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
             if (currentMoves == 0)
             {
                 canTap = false;
-                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) == true)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) == true && !rotating)
                 {
                     // targetTime is reset whenever the ball moves, so the 1 second must be one
                     // unbroken pause.
@@ -509,6 +510,7 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
     {
         softSlide.Play();
         canTap = false;
+        rotating = true;
 
         var rotateSphere = rotateHex;
         var fromAngle = rotateSphere.transform.rotation;
@@ -524,6 +526,7 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
         rotateSphere.transform.rotation = toAngle;
 
         canTap = !gameOver && currentMoves > 0;
+        rotating = false;
     }
 
     /// <summary>

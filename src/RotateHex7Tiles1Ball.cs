@@ -56,6 +56,7 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
     SpriteRenderer transparentSprite;
 
     bool canTap;
+    bool rotating;
     bool gameOver;
     bool gameLost;
     bool gameWon;
@@ -524,7 +525,7 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
             if (currentMoves == 0)
             {
                 canTap = false;
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0) && Mathf.Approximately(bodyBall1.velocity.x, 0))
+                if (Mathf.Approximately(bodyBall1.velocity.y, 0) && Mathf.Approximately(bodyBall1.velocity.x, 0) && !rotating)
                 {
                     // targetTime is never reset, so the ball must be still for about one second in
                     // total (1.0 minus summed frame times) before the loss is declared.
@@ -662,6 +663,7 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
     {
         softSlide.Play();
         canTap = false;
+        rotating = true;
 
         var rotateSphere = rotateHex;
         var fromAngle = rotateSphere.transform.rotation;
@@ -678,6 +680,7 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
         }
         rotateSphere.transform.rotation = toAngle;
         canTap = !gameOver && currentMoves > 0;
+        rotating = false;
     }
 
     /// <summary>

@@ -40,6 +40,7 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
   private SpriteRenderer sprite;
   private SpriteRenderer transparentSprite;
   private bool canTap;
+  private bool rotating;
   private bool gameOver;
   private bool gameLost;
   private bool gameWon;
@@ -421,7 +422,7 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
           // When time is up the loss waits until the ball's vertical speed is about zero for a
           // total of one second, so a ball still rolling into the goal can win. The target time
           // only drains on frames where the ball is still, and is never reset.
-          if (Mathf.Approximately(bodyBall1.velocity.y, 0))
+          if (Mathf.Approximately(bodyBall1.velocity.y, 0) && !rotating)
           {
             targetTime -= Time.deltaTime;
             // The ball1Win check lets a win reached during the grace period beat the timeout.
@@ -561,6 +562,7 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
   {
     softSlide.Play();
     canTap = false;
+    rotating = true;
     var rotateSphere = rotateHex;
     var fromAngle = rotateSphere.transform.rotation;
     var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
@@ -573,6 +575,7 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
     }
     rotateSphere.transform.rotation = toAngle;
     canTap = !gameOver && currentTime > 0;
+    rotating = false;
   }
 
   IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)

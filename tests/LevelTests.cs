@@ -87,9 +87,9 @@ public class LevelTests : GameTest
     public void BallAtRestOnceMovesAreSpentLosesAndReloadsTheLevel()
     {
         Play(1);
-        Run("tap RotateCircle1", "wait 0.9");
+        Run("tap RotateCircle1", "wait 4.5");
         Assert.Null(Find("TryAgainObject"));
-        Run("wait 3.3");
+        Run("wait 0.7");
         Assert.NotNull(Find("TryAgainObject"));
         Assert.Contains("scene GameScene1", Run("wait 2.5"));
         Assert.False(Data.level2Unlocked);
