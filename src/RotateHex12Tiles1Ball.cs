@@ -147,8 +147,8 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 	/// </summary>
 	private bool rotateRight = true;
    	/// <summary>
-   	/// Seconds the ball must sit with no vertical speed, after the last move is spent, before the
-   	/// level counts as lost. It is never reset, so the still time adds up across frames.
+   	/// Seconds the ball must sit still, after the last move is spent, before the level counts as
+   	/// lost. It starts again whenever the ball moves, so the still time is unbroken.
    	/// </summary>
    	private float targetTime = 1f;
 
@@ -715,14 +715,14 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 	         		gameOver = true;
 	         		gameWon = true;
 	         	}
-		        // With no moves left, tapping stops. The loss waits for the ball to come to rest
-		        // vertically, so a ball still rolling toward the goal can still win.
+		        // With no moves left, tapping stops. The loss waits for the ball to come to rest,
+		        // so a ball still rolling toward the goal can still win.
 		        if(currentMoves == 0)
 		        {
 		        	canTap = false;
 		        	// Mathf.Approximately is used because the velocity is a float and is rarely
 		        	// exactly 0.
-		        	if (Mathf.Approximately(bodyBall1.velocity.y, 0) && !rotating) 
+		        	if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) && !rotating) 
 		        	{
 		        		targetTime -= Time.deltaTime;
 					   	// The win check here keeps a ball that has reached its goal, but not yet
@@ -733,6 +733,10 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 			         		gameLost = true;
 					   	}
 		 			}
+		        	else
+		        	{
+		        		targetTime = 1f;
+		        	}
 		        }
 	 			// gameLost and gameWon are one-frame triggers. They are cleared at once so their
 	 			// coroutines start only once. gameOver stays set for good.

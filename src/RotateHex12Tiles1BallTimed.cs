@@ -634,11 +634,10 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 					currentTime = 0;
 					canTap = false;
 
-					// When time is up, the loss waits until the ball's vertical speed is about
-					// zero for a total of targetTime (1 s). A ball still falling toward the goal
-					// can therefore still win. The wait accumulates only on frames when the ball
-					// is still, and it is never reset.
-					if (Mathf.Approximately(bodyBall1.velocity.y, 0) && !rotating)
+					// When time is up, the loss waits until the ball's speed is about zero for
+					// targetTime (1 s) in a row. A ball still falling toward the goal can therefore
+					// still win. The wait starts again whenever the ball moves.
+					if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) && !rotating)
 					{
 						targetTime -= Time.deltaTime;
 
@@ -649,6 +648,10 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 							gameOver = true;
 							gameLost = true;
 						}
+					}
+					else
+					{
+						targetTime = 1.0f;
 					}
 				}
 

@@ -942,13 +942,13 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
                 }
             }
             // When the move count reaches zero, the loss is delayed until both balls have stopped
-            // moving vertically for targetTime seconds in total (1 second). This lets a ball still
-            // rolling after the last move reach its home and win. targetTime is never reset, so
-            // the second of stillness can be built up across several separate pauses.
+            // moving for targetTime seconds in a row (1 second). This lets a ball still rolling
+            // after the last move reach its home and win. targetTime starts again whenever a ball
+            // moves.
             if (currentMoves == 0) {
                 canTap = false;
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0) &&
-                    Mathf.Approximately(bodyBall2.velocity.y, 0) && !rotating) {
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) &&
+                    Mathf.Approximately(bodyBall2.velocity.magnitude, 0) && !rotating) {
                     targetTime -= Time.deltaTime;
                     if (targetTime <= 0.0f && !gameOver) {
                         // A loss is only declared if at least one ball has not reached home. If
@@ -958,6 +958,8 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
                             gameLost = true;
                         }                       
                     }
+                } else {
+                    targetTime = 1f;
                 }
             }
             if (gameLost) {

@@ -584,13 +584,13 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 			}
 
 			// With no moves left, input stops. The 1 second in targetTime counts down only on
-			// frames where both balls have near-zero vertical speed. It is never reset, so still
-			// time adds up across separate pauses in motion. A loss is declared only if a ball is
+			// frames where both balls have near-zero speed. It starts again whenever a ball moves,
+			// so the still time is unbroken. A loss is declared only if a ball is
 			// still not home when the count runs out.
 			if (currentMoves == 0) { 
 				canTap = false;
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0f) && !rotating) {
-					if (Mathf.Approximately (bodyBall2.velocity.y, 0f)) {
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) && !rotating) {
+					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f)) {
 						targetTime -= Time.deltaTime;
 						if (targetTime <= 0.0f && gameOver == false) {
 							if (hm.ball1Win == false || hm2.ball2Win == false) {
@@ -598,7 +598,11 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 								gameLost = true;
 							}
 						}
+					} else {
+						targetTime = 1.0f;
 					}
+				} else {
+					targetTime = 1.0f;
 				}
 
 			}

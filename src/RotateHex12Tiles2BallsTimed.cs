@@ -657,15 +657,15 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
                     // When time is up, tapping stops at once. The loss itself waits until both
                     // balls have settled.
                     canTap = false;
-                    // The loss is declared only when both balls have no vertical speed, so a ball
-                    // still falling at zero can still land home and win.
-                    if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) && !rotating)
+                    // The loss is declared only when both balls have no speed, so a ball still
+                    // falling at zero can still land home and win.
+                    if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) && !rotating)
                     {
-                        if (Mathf.Approximately(bodyBall2.velocity.y, 0.0f))
+                        if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f))
                         {
-                            // targetTime starts at 1 and is never reset. The balls must be still
-                            // for about one second in total, summed over frames, before a timeout
-                            // loss is declared.
+                            // targetTime starts at 1 and is reset whenever a ball moves. The balls
+                            // must be still for about one second in a row before a timeout loss is
+                            // declared.
                             targetTime -= Time.deltaTime;
 
                             if (targetTime <= 0 && gameOver == false)
@@ -679,6 +679,14 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
                                 }
                             }
                         }
+                        else
+                        {
+                            targetTime = 1;
+                        }
+                    }
+                    else
+                    {
+                        targetTime = 1;
                     }
                 }
 

@@ -756,11 +756,11 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 			// With no moves left, input stays off every frame.
 			if (currentMoves == 0) {
 				canTap = false;
-				// The out-of-moves loss is held back until both balls have no vertical speed.
-				// targetTime (1 second) then counts down only on frames when both are still; it is
-				// never reset, so stillness across several short pauses adds up.
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0.0f) && !rotating) {
-					if (Mathf.Approximately (bodyBall2.velocity.y, 0.0f)) {
+				// The out-of-moves loss is held back until both balls have no speed.
+				// targetTime (1 second) then counts down only on frames when both are still; it
+				// starts again whenever a ball moves, so the stillness is unbroken.
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0.0f) && !rotating) {
+					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0.0f)) {
 						targetTime -= Time.deltaTime;
 						if (targetTime <= 0.0f && !gameOver) {
 							// A win already latched by the managers stops this from reporting a
@@ -770,7 +770,11 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 								gameLost = true;
 							}
 						}
+					} else {
+						targetTime = 1.0f;
 					}
+				} else {
+					targetTime = 1.0f;
 				}
 			}
 

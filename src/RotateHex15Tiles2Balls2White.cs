@@ -738,14 +738,14 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
             {
                 canTap = false;
 
-                // Only vertical speed is checked, and Mathf.Approximately treats tiny float noise
+                // Mathf.Approximately treats tiny float noise
                 // as zero.
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) == true && !rotating)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) == true && !rotating)
                 {
-                    if (Mathf.Approximately(bodyBall2.velocity.y, 0.0f) == true)
+                    if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f) == true)
                     {
-                        // targetTime is never reset, so this counts up 1 s of total time during
-                        // which both balls are still, not 1 s in a row.
+                        // targetTime is reset whenever a ball moves, so this counts 1 s in a row
+                        // during which both balls are still.
                         targetTime -= Time.deltaTime;
                         if (targetTime <= 0.0f)
                         {
@@ -765,6 +765,14 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
                             }
                         }
                     }
+                    else
+                    {
+                        targetTime = 1.0f;
+                    }
+                }
+                else
+                {
+                    targetTime = 1.0f;
                 }
             }
 

@@ -914,9 +914,9 @@ public class RotateHex15Tiles2Balls3White : MonoBehaviour
 				}
 			}
 
-			// With no moves left, the loss is declared only after both balls have stopped moving
-			// vertically. targetTime counts down only on frames where both are still and is never
-			// reset. The total still time across frames therefore has to add up to 1 s. A ball
+			// With no moves left, the loss is declared only after both balls have stopped moving.
+			// targetTime counts down only on frames where both are still and starts again
+			// whenever a ball moves. The still time therefore has to last 1 s in a row. A ball
 			// arriving home during that time prevents the loss.
 			if (currentMoves == 0)
 			{
@@ -924,10 +924,10 @@ public class RotateHex15Tiles2Balls3White : MonoBehaviour
 
 				// Approximately is used rather than == because the physics velocity seldom lands
 				// on exactly 0.
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0) && !rotating)
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0) && !rotating)
 				{
 
-					if (Mathf.Approximately (bodyBall2.velocity.y, 0))
+					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0))
 					{
 						targetTime -= Time.deltaTime;
 
@@ -939,6 +939,14 @@ public class RotateHex15Tiles2Balls3White : MonoBehaviour
 							}
 						}
 					}
+					else
+					{
+						targetTime = 1f;
+					}
+				}
+				else
+				{
+					targetTime = 1f;
 				}
 			}
 

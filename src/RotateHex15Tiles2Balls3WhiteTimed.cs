@@ -826,10 +826,10 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
                 {
                     currentTime = 0;
                     canTap = false;
-                    // Only ball1's vertical speed is checked. Settled time in targetTime counts
-                    // down only on frames where that speed is about zero, so roughly 1 s of
+                    // Settled time in targetTime counts down only on frames where both balls'
+                    // speed is about zero, and starts again when one moves, so 1 s of unbroken
                     // stillness is needed.
-                    if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) && !rotating)
+                    if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) && Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f) && !rotating)
                     {
                         targetTime -= Time.deltaTime;
                         if (targetTime <= 0.0f && gameOver == false)
@@ -842,6 +842,10 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
                                 gameLost = true;
                             }
                         }
+                    }
+                    else
+                    {
+                        targetTime = 1.0f;
                     }
                 }
                 int minutes = Mathf.FloorToInt(currentTime / 60);

@@ -891,12 +891,11 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
 					canTap = false;
 
 					// On timeout the loss is not immediate. targetTime is only drained while both
-					// balls have near-zero vertical velocity, so a ball still falling can land in
-					// its base after the clock shows 0. targetTime is never reset, so the 1 s is
-					// counted over all frames in which both balls are still, not over one unbroken
-					// stretch.
-					if (Mathf.Approximately(bodyBall1.velocity.y, 0f) && !rotating) {
-						if (Mathf.Approximately (bodyBall2.velocity.y, 0f)) {
+					// balls have near-zero velocity, so a ball still falling can land in its base
+					// after the clock shows 0. targetTime is reset whenever a ball moves, so the 1 s
+					// is one unbroken stretch in which both balls are still.
+					if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0f) && !rotating) {
+						if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f)) {
 							targetTime -= Time.deltaTime;
 							if (targetTime <= 0f && gameOver == false) {
 								// Losing on timeout needs at least one ball not home. If both are
@@ -906,7 +905,11 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
 									gameLost = true;
 								}
 							}
+						} else {
+							targetTime = 1f;
 						}
+					} else {
+						targetTime = 1f;
 					}
 				}
 

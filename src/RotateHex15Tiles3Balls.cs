@@ -804,13 +804,12 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 			}
 
 			// When no moves are left, tapping stops. The loss is only declared after all three
-			// balls have had near-zero vertical speed for a total of targetTime (1 second). That
-			// gives balls still in flight a chance to land. The timer is never reset, so separate
-			// still moments add up.
+			// balls have had near-zero speed for targetTime (1 second) in a row. That gives balls
+			// still in flight a chance to land. The timer starts again whenever a ball moves.
 			if (currentMoves == 0) 
 			{
 				canTap = false;
-				if (Mathf.Approximately(bodyBall1.velocity.y, 0f) && (Mathf.Approximately(bodyBall2.velocity.y, 0f)) && (Mathf.Approximately(bodyBall3.velocity.y, 0f)) && !rotating) 
+				if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0f) && (Mathf.Approximately(bodyBall2.velocity.magnitude, 0f)) && (Mathf.Approximately(bodyBall3.velocity.magnitude, 0f)) && !rotating) 
 				{
 					targetTime -= Time.deltaTime;
 
@@ -822,6 +821,10 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 							gameLost = true;
 						}
 					}
+				}
+				else
+				{
+					targetTime = 1f;
 				}
 			}
 

@@ -67,8 +67,8 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
     private bool rotateRight = true;
 
     /// <summary>
-    /// The settle timer for the out-of-moves check. Balls must be still in y for a total of this
-    /// many seconds.
+    /// The settle timer for the out-of-moves check. Balls must be still for this many seconds in a
+    /// row.
     /// </summary>
     private float targetTime = 1.0f;
     /// <summary>
@@ -1709,18 +1709,15 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
                 // This clears canTap on every frame once the moves run out.
                 canTap = false;
 
-                // Only the y velocity is checked, so a ball rolling sideways on a flat surface
-                // still counts as settled.
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0) && !rotating)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) && !rotating)
                 {
-                    if (Mathf.Approximately(bodyBall2.velocity.y, 0))
+                    if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0))
                     {
-                        if (Mathf.Approximately(bodyBall3.velocity.y, 0))
+                        if (Mathf.Approximately(bodyBall3.velocity.magnitude, 0))
                         {
                             // targetTime starts at 1 s and only counts down while all three
-                            // coloured balls have a vertical speed of roughly zero. It is never
-                            // reset, so short still spells between bounces add up toward the one
-                            // second.
+                            // coloured balls have a speed of roughly zero. It starts again
+                            // whenever a ball moves, so the one second is unbroken.
                             targetTime -= Time.deltaTime;
                             if (targetTime <= 0.0f)
                             {
@@ -1737,7 +1734,19 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
                                 }
                             }
                         }
+                        else
+                        {
+                            targetTime = 1.0f;
+                        }
                     }
+                    else
+                    {
+                        targetTime = 1.0f;
+                    }
+                }
+                else
+                {
+                    targetTime = 1.0f;
                 }
             }
 

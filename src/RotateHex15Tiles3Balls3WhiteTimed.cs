@@ -876,16 +876,16 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 					currentTime = 0.0f;
 					canTap = false;
 
-					// Only vertical velocity is checked, and only for the three coloured balls.
+					// Only the three coloured balls are checked.
 					// The white balls do not hold the loss back.
-					if (Mathf.Approximately (bodyBall1.velocity.y, 0) && !rotating) {
-						if (Mathf.Approximately (bodyBall2.velocity.y, 0)) {
-							if (Mathf.Approximately (bodyBall3.velocity.y, 0)) {
+					if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0) && !rotating) {
+						if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0)) {
+							if (Mathf.Approximately (bodyBall3.velocity.magnitude, 0)) {
 
 								// targetTime is a one-second settle window. It only counts down on
-								// frames where all three coloured balls have near-zero vertical
-								// velocity after time has run out. It is never reset, so the
-								// frames do not need to be in a row.
+								// frames where all three coloured balls have near-zero velocity
+								// after time has run out. It starts again whenever a ball moves,
+								// so the frames need to be in a row.
 								targetTime -= Time.deltaTime;
 
 								// The loss is declared only after the settle window, and only if
@@ -897,8 +897,14 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 										gameLost = true;
 									}
 								}
+							} else {
+								targetTime = 1.0f;
 							}
+						} else {
+							targetTime = 1.0f;
 						}
+					} else {
+						targetTime = 1.0f;
 					}
 				}
 				// The label floors the time, so 39.6 seconds left shows as "39", and it shows "00"

@@ -1199,14 +1199,14 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 				canTap = false;
 
 				//this looks for if the Balls are at the side of Start boxes when currentMoves is 0
-				if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) && !rotating)
+				if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) && !rotating)
 				{
-					if (Mathf.Approximately(bodyBall2.velocity.y, 0.0f))
+					if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f))
 					{
-						// The countdown only runs while both balls have no vertical speed, and it
-						// is never reset. The one second is the total still time after the last
-						// move, not one unbroken second, so a ball that stops and starts again can
-						// still end the level.
+						// The countdown only runs while both balls have no speed, and it starts
+						// again whenever a ball moves. The one second is one unbroken still time
+						// after the last move, so a ball that stops and starts again can still
+						// reach its base.
 						targetTime -= Time.deltaTime;
 						if (targetTime <= 0.0f)
 						{
@@ -1223,6 +1223,14 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 							}
 						}
 					}
+					else
+					{
+						targetTime = 1.0f;
+					}
+				}
+				else
+				{
+					targetTime = 1.0f;
 				}
 			}
 

@@ -217,7 +217,7 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
 
     /// <summary>
     /// Seconds of still-ball frames needed after the last move before a loss is called. The value
-    /// is used up and never reset.
+    /// starts again whenever a ball moves.
     /// </summary>
     float targetTime = 1.0f;
 
@@ -1220,22 +1220,19 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
             }
 
             // A move budget of zero does not end the game at once. It waits until both coloured
-            // balls have no vertical velocity, so a ball still rolling toward its base can finish
+            // balls have no velocity, so a ball still rolling toward its base can finish
             // the level.
             if (currentMoves == 0)
             {
                 // Taps are blocked from the frame the budget runs out.
                 canTap = false;
-                // Only vertical velocity is checked. A ball rolling sideways with no vertical
-                // speed still counts as still.
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0) == true && !rotating)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) == true && !rotating)
                 {
-                    if (Mathf.Approximately(bodyBall2.velocity.y, 0) == true)
+                    if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0) == true)
                     {
-                        // targetTime only counts down while both balls are still, and it is never
-                        // reset. The loss is called after about 1 second of still frames in total,
-                        // for example about 60 still frames at 60 fps. Those frames do not have to
-                        // be consecutive.
+                        // targetTime only counts down while both balls are still, and it starts
+                        // again whenever a ball moves. The loss is called after about 1 second of
+                        // still frames in a row, for example about 60 still frames at 60 fps.
                         targetTime = targetTime - Time.deltaTime;
 
                         if (targetTime <= 0 && gameOver == false)
@@ -1250,6 +1247,14 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
                             }
                         }   
                     }
+                    else
+                    {
+                        targetTime = 1.0f;
+                    }
+                }
+                else
+                {
+                    targetTime = 1.0f;
                 }
             }
 

@@ -1157,15 +1157,15 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 					currentTime = 0;
 					canTap = false;
 
-					// The loss on timeout waits until both balls have no vertical speed, so a ball
-					// still falling at zero can land in its base and count as a win instead.
-					if (Mathf.Approximately (bodyBall1.velocity.y, 0f) && !rotating)
+					// The loss on timeout waits until both balls have no speed, so a ball still
+					// falling at zero can land in its base and count as a win instead.
+					if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) && !rotating)
 					{
-						if (Mathf.Approximately (bodyBall2.velocity.y, 0f))
+						if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f))
 						{
 							// targetTime gives a 1 second grace after both balls stop before the
-							// loss is decided. It is never reset, so the grace runs only once per
-							// scene.
+							// loss is decided. It starts again whenever a ball moves, so the
+							// grace is one unbroken second.
 							targetTime -= Time.deltaTime;
 							if (targetTime <= 0 && ! gameOver)
 							{
@@ -1178,6 +1178,14 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 								}
 							}
 						}
+						else
+						{
+							targetTime = 1.0f;
+						}
+					}
+					else
+					{
+						targetTime = 1.0f;
 					}
 
 				}

@@ -215,7 +215,7 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 	private bool rotateRight = true;
 	
 	/// <summary>
-	/// targetTime is the total still time, in seconds, that all balls need after moves run out
+	/// targetTime is the unbroken still time, in seconds, that all balls need after moves run out
 	/// before a loss is declared.
 	/// </summary>
 	private float targetTime = 1.0f;
@@ -1039,18 +1039,17 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 			}
 
 			// Running out of moves does not lose at once. Tapping stops, and the result waits
-			// until all three balls have settled vertically, so a ball still falling into its base
+			// until all three balls have settled, so a ball still falling into its base
 			// can still win.
 			if (currentMoves == 0) {
 				canTap = false;
 				// Mathf.Approximately is used because a resting rigidbody's velocity is rarely
 				// exactly 0.
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0f) && !rotating) {
-					if (Mathf.Approximately (bodyBall2.velocity.y, 0f)) {
-						if (Mathf.Approximately (bodyBall3.velocity.y, 0f)) {
-							// targetTime is never restored, so it counts the total of still frames
-							// rather than one unbroken second. Two half-second still spells
-							// separated by movement are enough to pass the check.
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) && !rotating) {
+					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f)) {
+						if (Mathf.Approximately (bodyBall3.velocity.magnitude, 0f)) {
+							// targetTime is restored whenever a ball moves, so it counts one unbroken
+							// second of still frames.
 							targetTime -= Time.deltaTime;
 							if (targetTime <= 0.0f) {
 								if (gameOver == false) {
@@ -1065,8 +1064,14 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 									}
 								}
 							}
+						} else {
+							targetTime = 1.0f;
 						}
+					} else {
+						targetTime = 1.0f;
 					}
+				} else {
+					targetTime = 1.0f;
 				}
 			}
 

@@ -106,9 +106,8 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
     /// </summary>
     bool gameWon;
     /// <summary>
-    /// Seconds all three balls must be vertically still after the last move before an unfinished
-    /// board counts as lost. It is never reset, so still frames add up across separate pauses in
-    /// motion.
+    /// Seconds all three balls must be still after the last move before an unfinished board
+    /// counts as lost. It starts again whenever a ball moves, so the still frames are unbroken.
     /// </summary>
     float targetTime = 1.0f;
     public GameObject rotateCircle1;
@@ -2131,13 +2130,11 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
             if (currentMoves == 0)
             {
                 canTap = false;
-                // Only vertical velocity is tested. A ball rolling sideways with no vertical speed
-                // counts as settled.
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0) == true && !rotating)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) == true && !rotating)
                 {
-                    if (Mathf.Approximately(bodyBall2.velocity.y, 0) == true)
+                    if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0) == true)
                     {
-                        if (Mathf.Approximately(bodyBall3.velocity.y, 0) == true)
+                        if (Mathf.Approximately(bodyBall3.velocity.magnitude, 0) == true)
                         {
                             // Counts down only in frames where all three balls are still. Example:
                             // at 60 fps, about 60 such frames use up the 1 s.
@@ -2153,7 +2150,19 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
                                 }
                             }
                         }
+                        else
+                        {
+                            targetTime = 1.0f;
+                        }
                     }
+                    else
+                    {
+                        targetTime = 1.0f;
+                    }
+                }
+                else
+                {
+                    targetTime = 1.0f;
                 }
             }
 

@@ -1338,14 +1338,14 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 					canTap = false;
 
 				// After time runs out, the loss is held back until all three coloured balls have
-				// zero vertical velocity. This gives a ball still falling into its base the chance
+				// zero velocity. This gives a ball still falling into its base the chance
 				// to finish.
-				if (Mathf.Approximately (bodyBall1.velocity.y, 0f) && !rotating) {
-					if (Mathf.Approximately (bodyBall2.velocity.y, 0f)) {
-						if (Mathf.Approximately (bodyBall3.velocity.y, 0f)) {	
-							// targetTime starts at 1 and is not reset here. It only counts down on
-							// frames when all three balls are still, so the loss comes after a
-							// total of about 1 s of stillness.
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) && !rotating) {
+					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f)) {
+						if (Mathf.Approximately (bodyBall3.velocity.magnitude, 0f)) {	
+							// targetTime starts at 1 and is reset whenever a ball moves. It only counts
+							// down on frames when all three balls are still, so the loss comes
+							// after about 1 s of unbroken stillness.
 							targetTime = targetTime - Time.deltaTime;
 							if (targetTime <= 0f) {
 								if (!gameOver) {
@@ -1358,8 +1358,14 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 									}
 								}
 							}
+						} else {
+							targetTime = 1f;
 						}
+					} else {
+						targetTime = 1f;
 					}
+				} else {
+					targetTime = 1f;
 				}
 			}
 

@@ -238,13 +238,13 @@ public class RotateHex2Tiles : MonoBehaviour {
                 gameOver = true;
                 gameWon = true;
             }
-            // After the last move, a loss is declared only once the ball's vertical speed has
-            // stayed near zero for targetTime seconds (1 s at start). targetTime only counts down
-            // during frames where the ball is still, and it is never reset.
+            // After the last move, a loss is declared only once the ball's speed has stayed
+            // near zero for targetTime seconds (1 s at start). targetTime only counts down during
+            // frames where the ball is still, and starts again whenever it moves.
             if (currentMoves == 0)
             {
                 canTap = false;
-                if (Mathf.Approximately(bodyBall1.velocity.y, 0.0f) && !rotating)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) && !rotating)
                 {
                     targetTime -= Time.deltaTime;
                     // If the ball has already reached the goal, it is never counted as a loss,
@@ -254,6 +254,10 @@ public class RotateHex2Tiles : MonoBehaviour {
                         gameOver = true;
                         gameLost = true;
                     }
+                }
+                else
+                {
+                    targetTime = 1.0f;
                 }
             }
             // The flag is cleared at once so the lose coroutines start only a single time instead

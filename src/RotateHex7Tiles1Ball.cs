@@ -527,8 +527,8 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
                 canTap = false;
                 if (Mathf.Approximately(bodyBall1.velocity.y, 0) && Mathf.Approximately(bodyBall1.velocity.x, 0) && !rotating)
                 {
-                    // targetTime is never reset, so the ball must be still for about one second in
-                    // total (1.0 minus summed frame times) before the loss is declared.
+                    // targetTime is reset whenever the ball moves, so the ball must be still for
+                    // about one second in a row before the loss is declared.
                     targetTime -= Time.deltaTime;
                     if (targetTime <= 0.0f)
                     {
@@ -540,6 +540,10 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
                             gameLost = true;
                         }
                     }
+                }
+                else
+                {
+                    targetTime = 1.0f;
                 }
             }
 

@@ -419,10 +419,10 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
         {
           currentTime = 0f;
           canTap = false;
-          // When time is up the loss waits until the ball's vertical speed is about zero for a
-          // total of one second, so a ball still rolling into the goal can win. The target time
-          // only drains on frames where the ball is still, and is never reset.
-          if (Mathf.Approximately(bodyBall1.velocity.y, 0) && !rotating)
+          // When time is up the loss waits until the ball's speed is about zero for one second
+          // in a row, so a ball still rolling into the goal can win. The target time only drains
+          // on frames where the ball is still, and starts again whenever it moves.
+          if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) && !rotating)
           {
             targetTime -= Time.deltaTime;
             // The ball1Win check lets a win reached during the grace period beat the timeout.
@@ -431,6 +431,10 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
               gameOver = true;
               gameLost = true;
             }
+          }
+          else
+          {
+            targetTime = 1f;
           }
         }
         int minute = Mathf.FloorToInt(currentTime / 60);
