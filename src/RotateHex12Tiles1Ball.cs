@@ -891,13 +891,13 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 	/// arguments go into the red, green and blue channels in the order given. For example, 209,
 	/// 255, 0 gives roughly (0.82, 1, 0). The tile must have a child with a SpriteRenderer.
 	/// </summary>
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
 	{
 	  	GameObject playPieceChild = colorHex.transform.GetChild(0).gameObject;
 	  	sprite = playPieceChild.GetComponent<SpriteRenderer>();
 	  	sprite.color = new Color(1f, 1f, 1f);
 	  	yield return new WaitForSeconds(0.25f);
-	  	sprite.color = new Color(r / 255, b / 255, g / 255);	  
+	  	sprite.color = new Color(r / 255, g / 255, b / 255);	  
 	}
 
 	/// <summary>

@@ -832,13 +832,13 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 	/// sprite on the first child of the tapped object. The arguments go straight into the colour's
 	/// red, green and blue channels in the order given.
 	/// </summary>
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
 	{
 		GameObject playPieceChild = colorHex.transform.GetChild(0).gameObject;
 		sprite = playPieceChild.GetComponent<SpriteRenderer>();
 		sprite.color = new Color(1, 1, 1);
 		yield return new WaitForSeconds(0.25f);
-		sprite.color = new Color(r / 255, b / 255, g / 255);
+		sprite.color = new Color(r / 255, g / 255, b / 255);
 	}
 
 	/// <summary>

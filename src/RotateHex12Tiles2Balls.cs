@@ -614,7 +614,7 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
                 if (hit.collider != null && hit.collider.name == "RotateCircle1"){
                     currentMoves--;
                     currentMovesText.text = currentMoves.ToString();
-                    // The colour arguments are passed as red, blue, green in that order. The value
+                    // The colour arguments are passed as red, green, blue in that order. The value
                     // a tile returns to after flashing white depends on the tile and on the level.
                     if (DataScript.data.levelSelected == 16) {
                         StartCoroutine(ChangeHexColor(hit.transform.gameObject, 
@@ -1112,12 +1112,12 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
     }
 
     //Change Temporarily Hex Colors
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g) {
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b) {
         GameObject playPieceChild = colorHex.transform.GetChild(0).gameObject;
         sprite = playPieceChild.GetComponent<SpriteRenderer>();
         sprite.color = new Color (255/255f, 255/255f, 255/255f);
         yield return new WaitForSeconds(0.25f);
-        sprite.color = new Color (r/255f, b/255f, g/255f);
+        sprite.color = new Color (r/255f, g/255f, b/255f);
     }
 
     /// <summary>

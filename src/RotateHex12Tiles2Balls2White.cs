@@ -746,16 +746,16 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 
 	/// <summary>
 	/// Flashes the hex's first child sprite white for 0.25 seconds, then sets the level colour.
-	/// Whatever the parameter names say, the second argument fills green and the third fills blue.
+	/// The second argument fills green and the third fills blue.
 	/// For example, 19, 255, 0 gives a colour with green at full and no blue. The values are on a 0
 	/// to 255 scale and are divided to Unity's 0 to 1 range.
 	/// </summary>
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g){
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b){
 		var playPieceChild = colorHex.transform.GetChild (0).gameObject;
 		sprite = playPieceChild.GetComponent<SpriteRenderer>();
 		sprite.color = new Color (1f, 1f, 1f);
 		yield return new WaitForSeconds(0.25f);
-		sprite.color = new Color (r / 255f, b / 255f, g / 255f);
+		sprite.color = new Color (r / 255f, g / 255f, b / 255f);
 	}
 
 	/// <summary>

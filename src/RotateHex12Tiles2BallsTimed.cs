@@ -902,7 +902,7 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
     /// three values use a 0–255 scale and are divided by 255, e.g. 19, 255, 0 gives about 0.075, 1,
     /// 0.
     /// </summary>
-    private IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    private IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         // The tile must have at least one child that carries a SpriteRenderer.
         GameObject playPieceChild = colorHex.transform.GetChild(0).gameObject;
@@ -911,7 +911,7 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
         yield return new WaitForSeconds(0.25f);
         // The parameters are floats, so each division by 255 is floating-point, not integer
         // division.
-        sprite.color = new Color(r / 255, b / 255, g / 255);
+        sprite.color = new Color(r / 255, g / 255, b / 255);
     }
 
     /// <summary>

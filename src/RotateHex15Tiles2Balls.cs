@@ -941,7 +941,7 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 	/// red, green, blue order on the 0 to 255 scale; for example 255, 206, 0 gives 1.0, about 0.81,
 	/// 0. The tile must have a child with a SpriteRenderer at index 0.
 	/// </summary>
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
 	{
 		var playPieceChild = colorHex.transform.GetChild (0).gameObject;
 
@@ -950,7 +950,7 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 
 		yield return new WaitForSeconds (0.25f);
 
-		sprite.color = new Color (r / 255.0f, b / 255.0f, g / 255.0f);
+		sprite.color = new Color (r / 255.0f, g / 255.0f, b / 255.0f);
 	}
 
 	/// <summary>

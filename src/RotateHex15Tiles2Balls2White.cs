@@ -945,7 +945,7 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
     /// three arguments become the red, green and blue channels in the order they are passed, each
     /// divided by 255. For example, 255, 206, 0 gives (1, 0.81, 0).
     /// </summary>
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         GameObject playPieceChild = colorHex.transform.GetChild(0).gameObject;
         sprite = playPieceChild.GetComponent<SpriteRenderer>();
@@ -954,7 +954,7 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
         yield return new WaitForSeconds(0.25f);
 
         // The arguments are floats, so dividing by 255 gives fractions and not integer zeros.
-        sprite.color = new Color(r / 255, b / 255, g / 255);
+        sprite.color = new Color(r / 255, g / 255, b / 255);
     }
 
     public void ChangeRotateDirection()

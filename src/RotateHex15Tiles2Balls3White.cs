@@ -1123,12 +1123,12 @@ IEnumerator RotateCircle(GameObject rotateHex, Vector3 byAngles, float inTime)
 	/// (255, 206, 0) gives Color(1, 0.808, 0). Division is by a float, so the values stay
 	/// fractional. The tile shows white for 0.25 s before taking that colour.
 	/// </summary>
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g) {
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b) {
 		GameObject playPieceChild = colorHex.transform.GetChild (0).gameObject;
 		sprite = playPieceChild.GetComponent<SpriteRenderer>();
 		sprite.color = new Color (1f, 1f, 1f);
 		yield return new WaitForSeconds (0.25f);
-		sprite.color = new Color (r/255, b/255, g/255);
+		sprite.color = new Color (r/255, g/255, b/255);
 	}
 
 	/// <summary>

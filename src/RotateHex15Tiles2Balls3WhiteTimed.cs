@@ -1075,7 +1075,7 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
     /// Flashes the tile's first child sprite white for 0.25 s, then sets the given colour. Each
     /// number is divided by 255, so 255 gives full channel strength.
     /// </summary>
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         // The coloured sprite must be child 0 of the tapped tile.
         var playPieceChild = colorHex.transform.GetChild(0).gameObject;
@@ -1085,7 +1085,7 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
 
         yield return new WaitForSeconds(0.25f);
 
-        sprite.color = new Color(r / 255, b / 255, g / 255);
+        sprite.color = new Color(r / 255, g / 255, b / 255);
     }
 
     /// <summary>

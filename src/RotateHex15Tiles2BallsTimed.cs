@@ -1133,7 +1133,7 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
     /// colour. The three values are on a 0–255 scale and are divided by 255, for example 209
     /// becomes about 0.82.
     /// </summary>
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         GameObject playPieceChild = colorHex.transform.GetChild(0).gameObject;
         // sprite is a shared field and is overwritten by each call. Each running coroutine keeps
@@ -1143,7 +1143,7 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
         sprite.color = new Color(1f, 1f, 1f);
 
         yield return new WaitForSeconds(0.25f);
-        sprite.color = new Color(r / 255f, b / 255f, g / 255f);
+        sprite.color = new Color(r / 255f, g / 255f, b / 255f);
     }
 
     /// <summary>

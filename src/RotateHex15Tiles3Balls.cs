@@ -998,16 +998,16 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 	/// the next two channels. Dividing by 255 maps them into Color's 0–1 range; for example, 19,
 	/// 255, 0 becomes about (0.075, 1, 0). The tile flashes white for 0.25 s first.
 	/// </summary>
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
 	{
 
 		var playPieceChild = colorHex.transform.GetChild(0).gameObject;
 		sprite = playPieceChild.GetComponent<SpriteRenderer>();
 		sprite.color = new Color(1, 1, 1);
 		yield return new WaitForSeconds (0.25f);
-		// r, b and g are floats, so dividing by 255 gives a fraction rather than cutting it to 0
+		// r, g and b are floats, so dividing by 255 gives a fraction rather than cutting it to 0
 		// as whole-number division would.
-		sprite.color = new Color(r/255, b/255, g/255);
+		sprite.color = new Color(r/255, g/255, b/255);
 
 	}
 

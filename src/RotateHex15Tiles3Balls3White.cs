@@ -1981,12 +1981,12 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
     }
 
     /// <summary>
-    /// Tints the tile's first child sprite, flashing it white for 0.25 s first. The parameters are
-    /// declared (r, b, g), but callers pass red, green, blue, and the values go to Color(r, g, b)
-    /// in that same order. So the second argument always lands in the green channel. Example: (209,
+    /// Tints the tile's first child sprite, flashing it white for 0.25 s first. Callers pass red,
+    /// green, blue, and the values go to Color(r, g, b) in that same order. So the second argument
+    /// always lands in the green channel. Example: (209,
     /// 255, 0) gives Color(0.82, 1, 0).
     /// </summary>
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         var playPieceChild = colorHex.transform.GetChild(0).gameObject;
         // sprite is a shared field, but each coroutine reads it only within its own run. Two tiles
@@ -2000,7 +2000,7 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
 
         // Dividing by 255 maps a 0–255 channel to Unity's 0–1 range. The arguments are floats, so
         // this is not integer division: 102 / 255 gives 0.4, not 0.
-        sprite.color = new Color(r / 255, b / 255, g / 255);
+        sprite.color = new Color(r / 255, g / 255, b / 255);
     }
 
     public void ChangeRotateDirection()

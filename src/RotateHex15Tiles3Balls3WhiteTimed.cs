@@ -1119,13 +1119,13 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 	/// The tile flashes white for 0.25 seconds and then takes the given colour. The parameters go
 	/// into Color32 in the order they are declared. The tile's sprite is taken to be child 0.
 	/// </summary>
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g){
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b){
 		var playPieceChild = colorHex.transform.GetChild (0).gameObject;
 		sprite = playPieceChild.GetComponent<SpriteRenderer> ();
 		sprite.color = new Color32 (255, 255, 255, 255);
 		yield return new WaitForSeconds (0.25f);
 		// The floats are cast to byte, so callers pass values from 0 to 255.
-		sprite.color = new Color32 ((byte)r, (byte)b, (byte)g, 255);
+		sprite.color = new Color32 ((byte)r, (byte)g, (byte)b, 255);
 	}
 
 	public void ChangeRotateDirection(){

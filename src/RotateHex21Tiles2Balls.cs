@@ -1426,7 +1426,7 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 
 	}
 
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
 	{
 		// Colours the tile's first child, so every tile needs its sprite child at index 0.
 		GameObject playPieceChild = colorHex.transform.GetChild(0).gameObject;
@@ -1434,10 +1434,9 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 		// The tile flashes white for 0.25 seconds before taking the level's colour.
 		sprite.color = new Color(1.0f, 1.0f, 1.0f);
 		yield return new WaitForSeconds(0.25f);
-		// The three values become red, green and blue in the order they are passed, whatever the
-		// parameter names say. For example, 255, 206, 0 gives the colour (1, 0.808, 0). Divide by
+		// The three values become red, green and blue in the order they are passed. For example, 255, 206, 0 gives the colour (1, 0.808, 0). Divide by
 		// 255 because Color takes channels in the 0 to 1 range.
-		sprite.color = new Color(r / 255, b / 255, g / 255);
+		sprite.color = new Color(r / 255, g / 255, b / 255);
 	}
 
 

@@ -1468,7 +1468,7 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
     /// The three values are 0 to 255 and are divided by 255. They are passed to Color in the order
     /// given, so 209, 255, 0 becomes about (0.82, 1, 0).
     /// </summary>
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         // The hit object must have at least one child with a SpriteRenderer, because the colour is
         // applied to child 0.
@@ -1482,7 +1482,7 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
         // The white flash lasts a quarter second before the level colour is applied.
         yield return new WaitForSeconds(.25f);
 
-        sprite.color = new Color(r / 255f, b / 255f, g / 255f);
+        sprite.color = new Color(r / 255f, g / 255f, b / 255f);
     }
 
     /// <summary>

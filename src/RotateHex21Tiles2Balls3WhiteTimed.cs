@@ -1443,7 +1443,7 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 	}
 
 	//FLASHES BETWEEN WHITE AND ANOTHER COLOR
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
 	{
 		// The tile's first child must hold the SpriteRenderer that is tinted.
 		GameObject PlayPieceChild = colorHex.transform.GetChild(0).gameObject;
@@ -1456,7 +1456,7 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 
 		yield return new WaitForSeconds (0.25f);
 	
-		sprite.color = new Color (r / 255f, b / 255f, g / 255f);
+		sprite.color = new Color (r / 255f, g / 255f, b / 255f);
 	}
 
 	//REDIRECTION BUTTON

@@ -1326,7 +1326,7 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 	/// three arguments go in order into Color's red, green and blue channels, each on a 0–255
 	/// scale. For example, 255, 206, 0 becomes (1, 0.81, 0).
 	/// </summary>
-	IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+	IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
 	{
 		// Assumes every rotating hex has its coloured sprite as child 0. A hex without a child
 		// throws here.
@@ -1336,7 +1336,7 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 		sprite.color = new Color (1f, 1f, 1f);
 		yield return new WaitForSeconds(0.25f);
 		// Dividing by 255 turns the 0–255 inputs into Color's 0–1 range.
-		sprite.color = new Color (r/255.0f, b/255.0f, g/255.0f);
+		sprite.color = new Color (r/255.0f, g/255.0f, b/255.0f);
 
 	}
 

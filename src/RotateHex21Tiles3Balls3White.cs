@@ -2395,7 +2395,7 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
     /// Flashes the tile's first child sprite white for 0.25 s, then sets the given colour. The
     /// child at index 0 must hold a SpriteRenderer.
     /// </summary>
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         GameObject playPieceChild = colorHex.transform.GetChild(0).gameObject;
         sprite = playPieceChild.GetComponent<SpriteRenderer>();
@@ -2403,7 +2403,7 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
         yield return new WaitForSeconds(0.25f);
         // The second and third arguments fill the green and blue channels in that order. Example:
         // (209, 255, 0) becomes (0.82, 1, 0).
-        sprite.color = new Color(r / 255f, b / 255f, g / 255f);
+        sprite.color = new Color(r / 255f, g / 255f, b / 255f);
     }
 
     /// <summary>

@@ -1606,7 +1606,7 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 	/// values are in the 0–255 range and are passed to Color in the order given. For example, 255,
 	/// 102, 102 becomes (1, 0.4, 0.4).
 	/// </summary>
-	private IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g) {
+	private IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b) {
 		// The tapped object must have a child at index 0 with a SpriteRenderer.
 		var playPieceChild = colorHex.transform.GetChild (0).gameObject;
 		sprite = playPieceChild.GetComponent<SpriteRenderer>();
@@ -1614,7 +1614,7 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 
 		yield return new WaitForSeconds (0.25f);
 
-		sprite.color = new Color (r / 255f, b / 255f, g / 255f);
+		sprite.color = new Color (r / 255f, g / 255f, b / 255f);
 	}
 	public void ChangeRotateDirection() {
 		click.Play ();

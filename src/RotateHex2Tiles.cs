@@ -354,7 +354,7 @@ public class RotateHex2Tiles : MonoBehaviour {
         rotating = false;
     }
 
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         var playPieceChild = colorHex.transform.GetChild(0).gameObject; 
         sprite = playPieceChild.GetComponent<SpriteRenderer>();
@@ -363,7 +363,7 @@ public class RotateHex2Tiles : MonoBehaviour {
         yield return new WaitForSeconds(0.25f);
         // The arguments are on a 0–255 scale and are converted to 0–1. For example, 123 becomes
         // about 0.48. The second argument goes to the green channel and the third to blue.
-        sprite.color = new Color(r / 255, b / 255, g / 255);
+        sprite.color = new Color(r / 255, g / 255, b / 255);
     }
 
     public void ChangeRotateDirection()

@@ -530,10 +530,9 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
     }
 
     /// <summary>
-    /// The parameters are named r, b, g but are passed in Color's red, green, blue order, so the
-    /// second argument sets green and the third sets blue.
+    /// The arguments are passed in Color's red, green, blue order.
     /// </summary>
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         GameObject playPieceChild = colorHex.transform.GetChild(0).gameObject;
         sprite = playPieceChild.GetComponent<SpriteRenderer>();
@@ -542,7 +541,7 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
         // of the tapped circle must hold the SpriteRenderer.
         sprite.color = new Color(1f, 1f, 1f);
         yield return new WaitForSeconds(0.25f);
-        sprite.color = new Color(r / 255f, b / 255f, g / 255f);
+        sprite.color = new Color(r / 255f, g / 255f, b / 255f);
 
     }
 

@@ -691,7 +691,7 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
     /// Shows white for 0.25 s, then the given colour. The arguments are 0 to 255 and divided by 255
     /// here. The sprite field is shared, so it holds the last tile whose colour was changed.
     /// </summary>
-    IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+    IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
     {
         var playPieceChild = colorHex.transform.GetChild(0).gameObject;
         sprite = playPieceChild.GetComponent<SpriteRenderer>();
@@ -699,7 +699,7 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
 
         yield return new WaitForSeconds(.25f);
 
-        sprite.color = new Color(r / 255, b / 255, g / 255);
+        sprite.color = new Color(r / 255, g / 255, b / 255);
     }
 
     /// <summary>

@@ -244,8 +244,8 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
             {
               if (DataScript.data.levelSelected == 11)
               {
-                // ChangeHexColor takes its channels as r, b, g, so the second number is blue and
-                // the third is green.
+                // ChangeHexColor takes its channels as r, g, b, so the second number is green and
+                // the third is blue.
                 StartCoroutine(ChangeHexColor(raycastHit2D.transform.gameObject, 19f, 255, 0f));
               }
               if (DataScript.data.levelSelected == 12)
@@ -582,7 +582,7 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
     rotating = false;
   }
 
-  IEnumerator ChangeHexColor(GameObject colorHex, float r, float b, float g)
+  IEnumerator ChangeHexColor(GameObject colorHex, float r, float g, float b)
   {
     // The colour goes on the first child's sprite, flashing white for 0.25 s before the level
     // colour; values are 0 to 255 and divided down to Unity's 0 to 1 range.
@@ -590,7 +590,7 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
     sprite = playPieceChild.GetComponent<SpriteRenderer>();
     sprite.color = new Color(1f, 1f, 1f);
     yield return new WaitForSeconds(0.25f);
-    sprite.color = new Color(r / 255, b / 255, g / 255);
+    sprite.color = new Color(r / 255, g / 255, b / 255);
   }
 
   public void ChangeRotateDirection()
