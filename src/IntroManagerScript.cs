@@ -87,17 +87,16 @@ public class IntroManagerScript : MonoBehaviour
         yield return new WaitForSeconds(3f);
         // Needs an AudioSource on this same GameObject.
         GetComponent<AudioSource>().Play();
-        var rotateSphere = hex;
-        var fromAngle = rotateSphere.transform.rotation;
+        var fromAngle = hex.transform.rotation;
         // Target is taken from the current angles plus the offset, so a -60 degree turn leaves a
         // hexagon looking the same as before.
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var toAngle = Quaternion.Euler(hex.transform.eulerAngles + byAngles);
         for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            hex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
-        rotateSphere.transform.rotation = toAngle;
+        hex.transform.rotation = toAngle;
     }
 
     IEnumerator FadeTextIn()

@@ -869,18 +869,17 @@ public class RotateHex12Tiles1Ball : MonoBehaviour
 		softSlide.Play();
 	  	canTap = false;
 	  	rotating = true;
-	  	GameObject rotateSphere = rotateHex; 
-	  	var fromAngle = rotateSphere.transform.rotation;
+	  	var fromAngle = rotateHex.transform.rotation;
 	  	// The target is computed from the current Euler angles plus the step, so repeated taps add
 	  	// up in whole 60 degree steps.
-	  	var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+	  	var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 	  	for(var t = 0f; t < 1; t += Time.deltaTime/inTime) 
 	  	{
-	   		rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+	   		rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 	   		yield return null;
 	  	}
 	  	// Snaps to the exact target so small float errors don't build up over many moves.
-	  	rotateSphere.transform.rotation = toAngle;
+	  	rotateHex.transform.rotation = toAngle;
 		// Tapping comes back only while the game runs and moves remain.
 		canTap = !gameOver && currentMoves > 0;
 		rotating = false;

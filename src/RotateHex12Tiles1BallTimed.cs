@@ -812,17 +812,16 @@ public class RotateHex12Tiles1BallTimed : MonoBehaviour
 		softSlide.Play();
 		canTap = false;
 		rotating = true;
-		var rotateSphere = rotateHex;
-		var fromAngle = rotateSphere.transform.rotation;
+		var fromAngle = rotateHex.transform.rotation;
 		// The target is built from Euler angles plus the offset, so repeated turns add up in steps
 		// of 60 degrees.
-		var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+		var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 		for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
 		{
-			rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+			rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 			yield return null;
 		}
-		rotateSphere.transform.rotation = toAngle;
+		rotateHex.transform.rotation = toAngle;
 		canTap = !gameOver && currentTime > 0;
 		rotating = false;
 	}

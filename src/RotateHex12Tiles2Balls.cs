@@ -1098,14 +1098,13 @@ public class RotateHex12Tiles2Balls : MonoBehaviour {
         softSlide.Play();
         canTap = false;
         rotating = true;
-        var rotateSphere = rotateHex;
-        var fromAngle = rotateSphere.transform.rotation;
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var fromAngle = rotateHex.transform.rotation;
+        var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
         for(var t = 0f; t < 1; t += Time.deltaTime / inTime) {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
         // Taps are enabled again only if the game has not ended and moves remain.
         canTap = !gameOver && currentMoves > 0;
         rotating = false;

@@ -730,16 +730,15 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 		softSlide.Play ();
 		canTap = false;
 		rotating = true;
-		var rotateSphere = rotateHex;
-		var fromAngle = rotateSphere.transform.rotation;
+		var fromAngle = rotateHex.transform.rotation;
 		// The target comes from current Euler angles plus the offset, so repeated turns add up.
 		// Six turns of 60 degrees come back to the start.
-		var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+		var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 		for(var t = 0f; t < 1; t += Time.deltaTime/inTime) {
-			rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+			rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 			yield return null;
 		}
-		rotateSphere.transform.rotation = toAngle;
+		rotateHex.transform.rotation = toAngle;
 		canTap = !gameOver && currentMoves > 0;
 		rotating = false;
 	}

@@ -877,22 +877,21 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
         softSlide.Play();
         canTap = false;
         rotating = true;
-        var rotateSphere = rotateHex;
-        var fromAngle = rotateSphere.transform.rotation;
+        var fromAngle = rotateHex.transform.rotation;
         // The target is built from the current Euler angles plus the offset, so each turn adds 60
         // degrees to wherever the tile already sits. Repeated turns therefore accumulate, e.g. 0,
         // -60, -120.
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
         // The step is Time.deltaTime / inTime, so t runs from 0 to 1 over inTime seconds whatever
         // the frame rate.
         for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
         // Snaps to the exact target, because the loop exits with t just under 1. Without the snap,
         // small angle errors would pile up over many turns.
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
         canTap = !gameOver && currentTime > 0;
         rotating = false;
     }

@@ -917,21 +917,20 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 		softSlide.Play ();
 		canTap = false;
 		rotating = true;
-		var rotateSphere = rotateHex;
 
-		var fromAngle = rotateSphere.transform.rotation;
+		var fromAngle = rotateHex.transform.rotation;
 		// The target comes from the current Euler angles plus the step, so repeated turns build
 		// up: three clockwise taps give -180 degrees.
-		var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+		var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 
 		// t advances by the share of inTime that passed this frame. The loop can end short of 1,
 		// so the final rotation is set directly afterwards.
 		for(var t = 0f; t < 1.0f; t += Time.deltaTime/inTime) 
 		{
-			rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+			rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 			yield return null;
 		}
-		rotateSphere.transform.rotation = toAngle;
+		rotateHex.transform.rotation = toAngle;
 		canTap = !gameOver && currentMoves > 0;
 		rotating = false;
 	}

@@ -921,18 +921,17 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
 
         canTap = false;
         rotating = true;
-        GameObject rotateSphere = rotateHex;
-        Quaternion fromAngle = rotateSphere.transform.rotation;
+        Quaternion fromAngle = rotateHex.transform.rotation;
         // The target is worked out from Euler angles, so each turn adds exactly byAngles to the
         // current angle and the angles add up across taps.
-        Quaternion toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        Quaternion toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
         for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
         // The loop can stop just short of t = 1, so the rotation is snapped to the exact target.
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
 
         canTap = !gameOver && currentMoves > 0;
         rotating = false;

@@ -1100,19 +1100,17 @@ IEnumerator RotateCircle(GameObject rotateHex, Vector3 byAngles, float inTime)
 	canTap = false;
 	rotating = true;
 
-	GameObject rotateSphere = rotateHex;
-
-	Quaternion fromAngle = rotateSphere.transform.rotation;
+	Quaternion fromAngle = rotateHex.transform.rotation;
 	// The target is worked out from Euler angles added to the current ones. The lerp then goes
 	// from the current rotation to that target, so repeated 60 degree turns build up cleanly.
-	Quaternion toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+	Quaternion toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 
 	for(var t = 0f; t < 1; t += Time.deltaTime / inTime) 
 	{
-		rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+		rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 		yield return null;
 	}
-	rotateSphere.transform.rotation = toAngle;
+	rotateHex.transform.rotation = toAngle;
 
 	canTap = !gameOver && currentMoves > 0;
 	rotating = false;

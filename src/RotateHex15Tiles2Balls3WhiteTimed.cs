@@ -1051,21 +1051,20 @@ public class RotateHex15Tiles2Balls3WhiteTimed : MonoBehaviour
         canTap = false;
         rotating = true;
 
-        var rotateSphere = rotateHex;
-        var fromAngle = rotateSphere.transform.rotation;
+        var fromAngle = rotateHex.transform.rotation;
         // The target is built from the current Euler angles plus the step, so repeated taps add up
         // by 60 degrees each.
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
         // t grows by frame time over inTime, so the turn lasts about inTime seconds whatever the
         // frame rate.
         for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
         // This snaps to the exact target so small errors from the frame steps do not add up over
         // many turns.
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
 
         canTap = !gameOver && currentTime > 0;
         rotating = false;

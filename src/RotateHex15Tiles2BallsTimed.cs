@@ -1109,21 +1109,20 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
         // half-turned angle. Taps on other hexes are blocked too for about inTime seconds.
         canTap = false;
         rotating = true;
-        GameObject rotateSphere = rotateHex;
 
-        var fromAngle = rotateSphere.transform.rotation;
+        var fromAngle = rotateHex.transform.rotation;
         // The target is the current Euler angle plus the offset. A -60 z offset turns clockwise
         // and +60 turns counter-clockwise, one hexagon side per tap.
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 
         // t rises by deltaTime / inTime each frame, so the turn takes about inTime seconds. The
         // final line snaps to the exact target, so no rounding error builds up over many turns.
         for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
         canTap = !gameOver && currentTime > 0;
         rotating = false;
     }

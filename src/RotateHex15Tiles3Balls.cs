@@ -973,20 +973,18 @@ public class RotateHex15Tiles3Balls : MonoBehaviour {
 		canTap = false;
 		rotating = true;
 
-		var rotateSphere = rotateHex;
-
-		var fromAngle = rotateSphere.transform.rotation;
+		var fromAngle = rotateHex.transform.rotation;
 		// The target is worked out from Euler angles plus the step, so each turn adds to whatever
 		// rotation the tile already has.
-		var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+		var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 		for(var t = 0f; t < 1; t += Time.deltaTime/inTime)
 		{
-			rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+			rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 			yield return null;
 		}
 		// The tile is snapped to the exact target so the small errors from frame timing don't
 		// build up over many turns.
-		rotateSphere.transform.rotation = toAngle;
+		rotateHex.transform.rotation = toAngle;
 
 		canTap = !gameOver && currentMoves > 0;
 		rotating = false;

@@ -1954,25 +1954,23 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
         canTap = false;
         rotating = true;
 
-        var rotateSphere = rotateHex;
-
-        var fromAngle = rotateSphere.transform.rotation;
+        var fromAngle = rotateHex.transform.rotation;
         // The target is built from the current Euler angles plus the step. Each tap therefore adds
         // 60° to wherever the tile has come to rest. Example: 300° + 60° gives 360°, which is the
         // same as 0°.
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 
         // t goes up by deltaTime / inTime each frame, so with inTime 1 and 60 fps the turn takes
         // about 60 frames. A long frame can push t past 1, and the loop then exits.
         for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
 
         // Snaps to the exact target, because the loop stops at some t below 1. Without this,
         // rounding left over from each turn would add up over many moves.
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
 
         // Taps come back on only after the turn completes, and only while the game runs and moves
         // remain.

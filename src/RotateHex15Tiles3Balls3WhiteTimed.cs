@@ -1094,22 +1094,20 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 		canTap = false;
 		rotating = true;
 
-		var rotateSphere = rotateHex;
-
-		var fromAngle = rotateSphere.transform.rotation;
+		var fromAngle = rotateHex.transform.rotation;
 		// The target is taken from the current Euler angles plus the step. Each tap therefore
 		// turns a further 60 degrees from where the tile rests, and the final assignment snaps to
 		// that angle exactly.
-		var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+		var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 
 		// t grows by deltaTime / inTime, so inTime of 1.0 gives a one-second turn. At 60 fps, t
 		// rises by about 0.0167 per frame, roughly 60 frames.
 		for(var t = 0f; t < 1; t += Time.deltaTime / inTime) {
-			rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+			rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 
 			yield return null;
 		}
-		rotateSphere.transform.rotation = toAngle;
+		rotateHex.transform.rotation = toAngle;
 		canTap = !gameOver && currentTime > 0;
 		rotating = false;
 

@@ -1406,21 +1406,20 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 		// tile, or cost a move, until this one ends.
 		canTap = false;
 		rotating = true;
-		var rotateSphere = rotateHex;
-		var fromAngle = rotateSphere.transform.rotation;
+		var fromAngle = rotateHex.transform.rotation;
 		// The target is the current Euler angles plus the offset. Repeated taps keep adding 60
 		// degree steps from wherever the tile now sits.
-		var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+		var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 		// Step size is deltaTime divided by inTime, so the turn lasts about inTime seconds
 		// whatever the frame rate. With inTime 1 at 60 fps, each frame advances t by about 0.0167.
 		for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
 		{
-			rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+			rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 			yield return null;
 		}
 		// Snaps to the exact target so small leftover error does not add up over many turns. Each
 		// turn should be an exact multiple of 60 degrees.
-		rotateSphere.transform.rotation = toAngle;
+		rotateHex.transform.rotation = toAngle;
 		canTap = !gameOver && currentMoves > 0;
 		rotating = false;
 

@@ -1424,19 +1424,18 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 		canTap = false;
 		rotating = true;
 
-		var rotateSphere = rotateHex;
-		var fromAngle = rotateSphere.transform.rotation;
+		var fromAngle = rotateHex.transform.rotation;
 		// The target is the current angle plus 60 degrees. Each tap turns the tile by one side of
 		// the hexagon, and at most one turn runs at a time.
-		var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+		var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 		for(var t = 0f; t < 1; t += Time.deltaTime/inTime)
 		{
-			rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+			rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 			yield return null;
 		}
 		// The loop can stop short of t = 1, so the exact target is set at the end to keep the 60
 		// degree steps from building up error.
-		rotateSphere.transform.rotation = toAngle;
+		rotateHex.transform.rotation = toAngle;
 
 		canTap = !gameOver && currentTime > 0;
 		rotating = false;

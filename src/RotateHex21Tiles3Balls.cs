@@ -1304,18 +1304,17 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 		canTap = false;
 		rotating = true;
 
-		GameObject rotateSphere = rotateHex;
-		var fromAngle = rotateSphere.transform.rotation;
+		var fromAngle = rotateHex.transform.rotation;
 		// The target comes from the current Euler angles plus the step, so repeated taps add up.
 		// For example, two clockwise taps from 0 end at -120 degrees.
-		var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+		var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 		// t advances by deltaTime / inTime, so with inTime = 1 the turn takes about one second
 		// whatever the frame rate is.
 		for(var t = 0f; t < 1; t += Time.deltaTime/inTime) {
-			rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+			rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 			yield return null;
 		}
-		rotateSphere.transform.rotation = toAngle;
+		rotateHex.transform.rotation = toAngle;
 
 		canTap = !gameOver && currentMoves > 0;
 		rotating = false;

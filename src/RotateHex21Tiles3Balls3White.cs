@@ -2373,19 +2373,18 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
         // half-turned angle.
         canTap = false;
         rotating = true;
-        var rotateSphere = rotateHex;
-        var fromAngle = rotateSphere.transform.rotation;
+        var fromAngle = rotateHex.transform.rotation;
         // The target is computed from the current Euler angles, so each tap adds 60° to wherever
         // the tile already is.
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
         for(var t = 0f; t < 1; t += Time.deltaTime/inTime) 
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
         // Snaps to the exact target, because the loop stops just short of t = 1 and the small
         // float error would otherwise build up over turns.
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
         // Re-enables tapping on finish, unless the game has ended or the moves ran out mid-turn.
         canTap = !gameOver && currentMoves > 0;
         rotating = false;

@@ -1584,19 +1584,18 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 		canTap = false;
 		rotating = true;
 
-		var rotateSphere = rotateHex;
-		var fromAngle = rotateSphere.transform.rotation;
+		var fromAngle = rotateHex.transform.rotation;
 		// The target is the current Euler angles plus byAngles. With ±60 on z, each tap turns a
 		// tile one hex side.
-		var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+		var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
 		// t rises by deltaTime/inTime each frame, so with inTime 1 the turn takes about 1 s. The
 		// final assignment snaps exactly to the target so small errors do not build up over many
 		// taps.
 		for(var t = 0f; t < 1; t += Time.deltaTime/inTime) {
-			rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+			rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
 			yield return null;
 		}
-		rotateSphere.transform.rotation = toAngle;
+		rotateHex.transform.rotation = toAngle;
 		canTap = !gameOver && currentTime > 0;
 		rotating = false;
 	}

@@ -338,18 +338,17 @@ public class RotateHex2Tiles : MonoBehaviour {
         // At zero moves, Update sets canTap to false again every frame.
         canTap = false;
         rotating = true;
-        var rotateSphere = rotateHex;
-        var fromAngle = rotateSphere.transform.rotation;
+        var fromAngle = rotateHex.transform.rotation;
         // The target is the current angle plus the step. For example, 30° + (-60°) gives -30°.
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
         // t rises by deltaTime/inTime, so with inTime = 1 the turn takes about one second. The
         // last step is then snapped exactly to toAngle.
         for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
         canTap = !gameOver && currentMoves > 0;
         rotating = false;
     }

@@ -512,18 +512,17 @@ public class RotateHex4Tiles1Ball : MonoBehaviour {
         canTap = false;
         rotating = true;
 
-        var rotateSphere = rotateHex;
-        var fromAngle = rotateSphere.transform.rotation;
+        var fromAngle = rotateHex.transform.rotation;
         // The target is built from current Euler angles plus the step, so repeated turns add up:
         // 0, then -60, then -120 degrees.
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
         for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
         // Snapping to the target after the loop removes the gap left because t stops just under 1.
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
 
         canTap = !gameOver && currentMoves > 0;
         rotating = false;

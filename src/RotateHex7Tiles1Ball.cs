@@ -669,20 +669,19 @@ public class RotateHex7Tiles1Ball : MonoBehaviour
         canTap = false;
         rotating = true;
 
-        var rotateSphere = rotateHex;
-        var fromAngle = rotateSphere.transform.rotation;
+        var fromAngle = rotateHex.transform.rotation;
         // The target is taken from the current Euler angles, so repeated taps add up. Starting at
         // 0 and turning clockwise twice gives -60, then -120.
-        var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+        var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
         // t advances by deltaTime / inTime, so with inTime 1 the loop ends after about one second
         // of frames. The rotation is then snapped to the exact target so no leftover angle builds
         // up.
         for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
         {
-            rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+            rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
             yield return null;
         }
-        rotateSphere.transform.rotation = toAngle;
+        rotateHex.transform.rotation = toAngle;
         canTap = !gameOver && currentMoves > 0;
         rotating = false;
     }

@@ -567,17 +567,16 @@ public class RotateHex7Tiles1BallTimed : MonoBehaviour
     softSlide.Play();
     canTap = false;
     rotating = true;
-    var rotateSphere = rotateHex;
-    var fromAngle = rotateSphere.transform.rotation;
-    var toAngle = Quaternion.Euler(rotateSphere.transform.eulerAngles + byAngles);
+    var fromAngle = rotateHex.transform.rotation;
+    var toAngle = Quaternion.Euler(rotateHex.transform.eulerAngles + byAngles);
     // t advances by deltaTime / inTime, so with inTime 1 the lerp takes about one second
     // regardless of frame rate.
     for (var t = 0f; t < 1; t += Time.deltaTime / inTime)
     {
-      rotateSphere.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
+      rotateHex.transform.rotation = Quaternion.Lerp(fromAngle, toAngle, t);
       yield return null;
     }
-    rotateSphere.transform.rotation = toAngle;
+    rotateHex.transform.rotation = toAngle;
     canTap = !gameOver && currentTime > 0;
     rotating = false;
   }
