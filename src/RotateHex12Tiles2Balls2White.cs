@@ -589,17 +589,14 @@ public class RotateHex12Tiles2Balls2White : MonoBehaviour {
 			// still not home when the count runs out.
 			if (currentMoves == 0) { 
 				canTap = false;
-				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) && !rotating) {
-					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f)) {
-						targetTime -= Time.deltaTime;
-						if (targetTime <= 0.0f && gameOver == false) {
-							if (hm.ball1Win == false || hm2.ball2Win == false) {
-								gameOver = true;
-								gameLost = true;
-							}
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) &&
+				    Mathf.Approximately (bodyBall2.velocity.magnitude, 0f) && !rotating) {
+					targetTime -= Time.deltaTime;
+					if (targetTime <= 0.0f && gameOver == false) {
+						if (hm.ball1Win == false || hm2.ball2Win == false) {
+							gameOver = true;
+							gameLost = true;
 						}
-					} else {
-						targetTime = 1.0f;
 					}
 				} else {
 					targetTime = 1.0f;

@@ -659,29 +659,23 @@ public class RotateHex12Tiles2BallsTimed: MonoBehaviour
                     canTap = false;
                     // The loss is declared only when both balls have no speed, so a ball still
                     // falling at zero can still land home and win.
-                    if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) && !rotating)
+                    if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) &&
+                        Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f) && !rotating)
                     {
-                        if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f))
-                        {
-                            // targetTime starts at 1 and is reset whenever a ball moves. The balls
-                            // must be still for about one second in a row before a timeout loss is
-                            // declared.
-                            targetTime -= Time.deltaTime;
+                        // targetTime starts at 1 and is reset whenever a ball moves. The balls
+                        // must be still for about one second in a row before a timeout loss is
+                        // declared.
+                        targetTime -= Time.deltaTime;
 
-                            if (targetTime <= 0 && gameOver == false)
-                            {
-                                // A timeout counts as a loss only if at least one ball is not
-                                // home. If both are home, the win check below handles it.
-                                if (!hm.ball1Win || !hm2.ball2Win)
-                                {
-                                    gameOver = true;
-                                    gameLost = true;
-                                }
-                            }
-                        }
-                        else
+                        if (targetTime <= 0 && gameOver == false)
                         {
-                            targetTime = 1;
+                            // A timeout counts as a loss only if at least one ball is not
+                            // home. If both are home, the win check below handles it.
+                            if (!hm.ball1Win || !hm2.ball2Win)
+                            {
+                                gameOver = true;
+                                gameLost = true;
+                            }
                         }
                     }
                     else

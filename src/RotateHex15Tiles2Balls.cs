@@ -759,19 +759,16 @@ public class RotateHex15Tiles2Balls : MonoBehaviour {
 				// The out-of-moves loss is held back until both balls have no speed.
 				// targetTime (1 second) then counts down only on frames when both are still; it
 				// starts again whenever a ball moves, so the stillness is unbroken.
-				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0.0f) && !rotating) {
-					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0.0f)) {
-						targetTime -= Time.deltaTime;
-						if (targetTime <= 0.0f && !gameOver) {
-							// A win already latched by the managers stops this from reporting a
-							// loss.
-							if (!hm.ball1Win || !hm2.ball2Win) {
-								gameOver = true;
-								gameLost = true;
-							}
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0.0f) &&
+				    Mathf.Approximately (bodyBall2.velocity.magnitude, 0.0f) && !rotating) {
+					targetTime -= Time.deltaTime;
+					if (targetTime <= 0.0f && !gameOver) {
+						// A win already latched by the managers stops this from reporting a
+						// loss.
+						if (!hm.ball1Win || !hm2.ball2Win) {
+							gameOver = true;
+							gameLost = true;
 						}
-					} else {
-						targetTime = 1.0f;
 					}
 				} else {
 					targetTime = 1.0f;

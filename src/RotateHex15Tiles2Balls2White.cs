@@ -740,34 +740,28 @@ public class RotateHex15Tiles2Balls2White : MonoBehaviour
 
                 // Mathf.Approximately treats tiny float noise
                 // as zero.
-                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) == true && !rotating)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) == true &&
+                    Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f) == true && !rotating)
                 {
-                    if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f) == true)
+                    // targetTime is reset whenever a ball moves, so this counts 1 s in a row
+                    // during which both balls are still.
+                    targetTime -= Time.deltaTime;
+                    if (targetTime <= 0.0f)
                     {
-                        // targetTime is reset whenever a ball moves, so this counts 1 s in a row
-                        // during which both balls are still.
-                        targetTime -= Time.deltaTime;
-                        if (targetTime <= 0.0f)
+                        if (gameOver == false)
                         {
-                            if (gameOver == false)
+                            // If both balls already reached their bases, this branch leaves
+                            // the outcome to the win check.
+                            if (hm.ball1Win == true && hm2.ball2Win == true)
                             {
-                                // If both balls already reached their bases, this branch leaves
-                                // the outcome to the win check.
-                                if (hm.ball1Win == true && hm2.ball2Win == true)
-                                {
-                                    //nothing
-                                }
-                                else
-                                {
-                                    gameOver = true;
-                                    gameLost = true;
-                                }
+                                //nothing
+                            }
+                            else
+                            {
+                                gameOver = true;
+                                gameLost = true;
                             }
                         }
-                    }
-                    else
-                    {
-                        targetTime = 1.0f;
                     }
                 }
                 else

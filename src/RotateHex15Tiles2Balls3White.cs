@@ -924,24 +924,17 @@ public class RotateHex15Tiles2Balls3White : MonoBehaviour
 
 				// Approximately is used rather than == because the physics velocity seldom lands
 				// on exactly 0.
-				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0) && !rotating)
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0) &&
+				    Mathf.Approximately (bodyBall2.velocity.magnitude, 0) && !rotating)
 				{
+					targetTime -= Time.deltaTime;
 
-					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0))
+					if (targetTime <= 0.0f && gameOver == false)
 					{
-						targetTime -= Time.deltaTime;
-
-						if (targetTime <= 0.0f && gameOver == false)
-						{
-							if (hm.ball1Win == false || hm2.ball2Win == false) {
-								gameOver = true;
-								gameLost = true;
-							}
+						if (hm.ball1Win == false || hm2.ball2Win == false) {
+							gameOver = true;
+							gameLost = true;
 						}
-					}
-					else
-					{
-						targetTime = 1f;
 					}
 				}
 				else

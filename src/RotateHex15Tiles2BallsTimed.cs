@@ -894,19 +894,16 @@ public class RotateHex15Tiles2BallsTimed: MonoBehaviour
 					// balls have near-zero velocity, so a ball still falling can land in its base
 					// after the clock shows 0. targetTime is reset whenever a ball moves, so the 1 s
 					// is one unbroken stretch in which both balls are still.
-					if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0f) && !rotating) {
-						if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f)) {
-							targetTime -= Time.deltaTime;
-							if (targetTime <= 0f && gameOver == false) {
-								// Losing on timeout needs at least one ball not home. If both are
-								// home, the win check further down handles it.
-								if (hm.ball1Win == false || hm2.ball2Win == false) {
-									gameOver = true;
-									gameLost = true;
-								}
+					if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0f) &&
+					    Mathf.Approximately (bodyBall2.velocity.magnitude, 0f) && !rotating) {
+						targetTime -= Time.deltaTime;
+						if (targetTime <= 0f && gameOver == false) {
+							// Losing on timeout needs at least one ball not home. If both are
+							// home, the win check further down handles it.
+							if (hm.ball1Win == false || hm2.ball2Win == false) {
+								gameOver = true;
+								gameLost = true;
 							}
-						} else {
-							targetTime = 1f;
 						}
 					} else {
 						targetTime = 1f;

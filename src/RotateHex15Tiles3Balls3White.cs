@@ -1709,39 +1709,27 @@ public class RotateHex15Tiles3Balls3White : MonoBehaviour
                 // This clears canTap on every frame once the moves run out.
                 canTap = false;
 
-                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) && !rotating)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) &&
+                    Mathf.Approximately(bodyBall2.velocity.magnitude, 0) &&
+                    Mathf.Approximately(bodyBall3.velocity.magnitude, 0) && !rotating)
                 {
-                    if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0))
+                    // targetTime starts at 1 s and only counts down while all three
+                    // coloured balls have a speed of roughly zero. It starts again
+                    // whenever a ball moves, so the one second is unbroken.
+                    targetTime -= Time.deltaTime;
+                    if (targetTime <= 0.0f)
                     {
-                        if (Mathf.Approximately(bodyBall3.velocity.magnitude, 0))
+                        if (gameOver == false)
                         {
-                            // targetTime starts at 1 s and only counts down while all three
-                            // coloured balls have a speed of roughly zero. It starts again
-                            // whenever a ball moves, so the one second is unbroken.
-                            targetTime -= Time.deltaTime;
-                            if (targetTime <= 0.0f)
+                            // Once the moves are spent and the balls have been still for
+                            // an unbroken second, the level is lost unless all three win
+                            // flags are already set.
+                            if (hm.ball1Win == false || hm2.ball2Win == false || hm3.ball3Win == false)
                             {
-                                if (gameOver == false)
-                                {
-                                    // Once the moves are spent and the balls have been still for
-                                    // the summed second, the level is lost unless all three win
-                                    // flags are already set.
-                                    if (hm.ball1Win == false || hm2.ball2Win == false || hm3.ball3Win == false)
-                                    {
-                                        gameOver = true;
-                                        gameLost = true;
-                                    }
-                                }
+                                gameOver = true;
+                                gameLost = true;
                             }
                         }
-                        else
-                        {
-                            targetTime = 1.0f;
-                        }
-                    }
-                    else
-                    {
-                        targetTime = 1.0f;
                     }
                 }
                 else

@@ -878,30 +878,24 @@ public class RotateHex15Tiles3Balls3WhiteTimed : MonoBehaviour {
 
 					// Only the three coloured balls are checked.
 					// The white balls do not hold the loss back.
-					if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0) && !rotating) {
-						if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0)) {
-							if (Mathf.Approximately (bodyBall3.velocity.magnitude, 0)) {
+					if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0) &&
+					    Mathf.Approximately (bodyBall2.velocity.magnitude, 0) &&
+					    Mathf.Approximately (bodyBall3.velocity.magnitude, 0) && !rotating) {
 
-								// targetTime is a one-second settle window. It only counts down on
-								// frames where all three coloured balls have near-zero velocity
-								// after time has run out. It starts again whenever a ball moves,
-								// so the frames need to be in a row.
-								targetTime -= Time.deltaTime;
+						// targetTime is a one-second settle window. It only counts down on
+						// frames where all three coloured balls have near-zero velocity
+						// after time has run out. It starts again whenever a ball moves,
+						// so the frames need to be in a row.
+						targetTime -= Time.deltaTime;
 
-								// The loss is declared only after the settle window, and only if
-								// some ball has not won. If all three have won by then, the win
-								// check below decides the outcome.
-								if (targetTime <= 0.0f && gameOver == false) {
-									if (hm.ball1Win == false || hm2.ball2Win == false || hm3.ball3Win == false) {
-										gameOver = true;
-										gameLost = true;
-									}
-								}
-							} else {
-								targetTime = 1.0f;
+						// The loss is declared only after the settle window, and only if
+						// some ball has not won. If all three have won by then, the win
+						// check below decides the outcome.
+						if (targetTime <= 0.0f && gameOver == false) {
+							if (hm.ball1Win == false || hm2.ball2Win == false || hm3.ball3Win == false) {
+								gameOver = true;
+								gameLost = true;
 							}
-						} else {
-							targetTime = 1.0f;
 						}
 					} else {
 						targetTime = 1.0f;

@@ -1199,33 +1199,27 @@ public class RotateHex21Tiles2Balls : MonoBehaviour
 				canTap = false;
 
 				//this looks for if the Balls are at the side of Start boxes when currentMoves is 0
-				if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) && !rotating)
+				if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0.0f) &&
+				    Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f) && !rotating)
 				{
-					if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0.0f))
+					// The countdown only runs while both balls have no speed, and it starts
+					// again whenever a ball moves. The one second is one unbroken still time
+					// after the last move, so a ball that stops and starts again can still
+					// reach its base.
+					targetTime -= Time.deltaTime;
+					if (targetTime <= 0.0f)
 					{
-						// The countdown only runs while both balls have no speed, and it starts
-						// again whenever a ball moves. The one second is one unbroken still time
-						// after the last move, so a ball that stops and starts again can still
-						// reach its base.
-						targetTime -= Time.deltaTime;
-						if (targetTime <= 0.0f)
+						if (!gameOver)
 						{
-							if (!gameOver)
+							// Reaching zero moves only counts as a loss if at least one ball
+							// is not home. A win reported by both hit managers before the
+							// timer runs out takes priority.
+							if (!hm.ball1Win || !hm2.ball2Win)
 							{
-								// Reaching zero moves only counts as a loss if at least one ball
-								// is not home. A win reported by both hit managers before the
-								// timer runs out takes priority.
-								if (!hm.ball1Win || !hm2.ball2Win)
-								{
-									gameOver = true;
-									gameLost = true;
-								}
+								gameOver = true;
+								gameLost = true;
 							}
 						}
-					}
-					else
-					{
-						targetTime = 1.0f;
 					}
 				}
 				else

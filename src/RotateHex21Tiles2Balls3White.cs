@@ -1226,31 +1226,25 @@ public class RotateHex21Tiles2Balls3White : MonoBehaviour
             {
                 // Taps are blocked from the frame the budget runs out.
                 canTap = false;
-                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) == true && !rotating)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) == true &&
+                    Mathf.Approximately(bodyBall2.velocity.magnitude, 0) == true && !rotating)
                 {
-                    if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0) == true)
-                    {
-                        // targetTime only counts down while both balls are still, and it starts
-                        // again whenever a ball moves. The loss is called after about 1 second of
-                        // still frames in a row, for example about 60 still frames at 60 fps.
-                        targetTime = targetTime - Time.deltaTime;
+                    // targetTime only counts down while both balls are still, and it starts
+                    // again whenever a ball moves. The loss is called after about 1 second of
+                    // still frames in a row, for example about 60 still frames at 60 fps.
+                    targetTime = targetTime - Time.deltaTime;
 
-                        if (targetTime <= 0 && gameOver == false)
-                        {
-                            // A loss is declared only if the win did not latch first. gameOver ==
-                            // false is part of the guard, so a win seen in an earlier frame always
-                            // takes priority.
-                            if (hm.ball1Win == false || hm2.ball2Win == false)
-                            {
-                                gameOver = true;
-                                gameLost = true;
-                            }
-                        }   
-                    }
-                    else
+                    if (targetTime <= 0 && gameOver == false)
                     {
-                        targetTime = 1.0f;
-                    }
+                        // A loss is declared only if the win did not latch first. gameOver ==
+                        // false is part of the guard, so a win seen in an earlier frame always
+                        // takes priority.
+                        if (hm.ball1Win == false || hm2.ball2Win == false)
+                        {
+                            gameOver = true;
+                            gameLost = true;
+                        }
+                    }   
                 }
                 else
                 {

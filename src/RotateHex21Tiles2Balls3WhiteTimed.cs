@@ -1159,28 +1159,22 @@ public class RotateHex21Tiles2Balls3WhiteTimed : MonoBehaviour
 
 					// The loss on timeout waits until both balls have no speed, so a ball still
 					// falling at zero can land in its base and count as a win instead.
-					if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) && !rotating)
+					if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) &&
+					    Mathf.Approximately (bodyBall2.velocity.magnitude, 0f) && !rotating)
 					{
-						if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f))
+						// targetTime gives a 1 second grace after both balls stop before the
+						// loss is decided. It starts again whenever a ball moves, so the
+						// grace is one unbroken second.
+						targetTime -= Time.deltaTime;
+						if (targetTime <= 0 && ! gameOver)
 						{
-							// targetTime gives a 1 second grace after both balls stop before the
-							// loss is decided. It starts again whenever a ball moves, so the
-							// grace is one unbroken second.
-							targetTime -= Time.deltaTime;
-							if (targetTime <= 0 && ! gameOver)
+							// A loss is set only when at least one ball has not won. If both
+							// have won, the win check below ends the game in this same frame.
+							if(! hm.ball1Win || ! hm2.ball2Win)
 							{
-								// A loss is set only when at least one ball has not won. If both
-								// have won, the win check below ends the game in this same frame.
-								if(! hm.ball1Win || ! hm2.ball2Win)
-								{
-									gameOver = true;
-									gameLost = true;
-								}
+								gameOver = true;
+								gameLost = true;
 							}
-						}
-						else
-						{
-							targetTime = 1.0f;
 						}
 					}
 					else

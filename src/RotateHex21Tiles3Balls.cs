@@ -1045,30 +1045,24 @@ public class RotateHex21Tiles3Balls : MonoBehaviour {
 				canTap = false;
 				// Mathf.Approximately is used because a resting rigidbody's velocity is rarely
 				// exactly 0.
-				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) && !rotating) {
-					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f)) {
-						if (Mathf.Approximately (bodyBall3.velocity.magnitude, 0f)) {
-							// targetTime is restored whenever a ball moves, so it counts one unbroken
-							// second of still frames.
-							targetTime -= Time.deltaTime;
-							if (targetTime <= 0.0f) {
-								if (gameOver == false) {
-									// The win check is repeated here because the win detection
-									// above runs earlier in the same frame. When all three balls
-									// are home, this branch does nothing and the win path handles
-									// it.
-									if (hm.ball1Win == true && hm2.ball2Win == true && hm3.ball3Win == true) {
-									} else {
-										gameOver = true;
-										gameLost = true;
-									}
-								}
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) &&
+				    Mathf.Approximately (bodyBall2.velocity.magnitude, 0f) &&
+				    Mathf.Approximately (bodyBall3.velocity.magnitude, 0f) && !rotating) {
+					// targetTime is restored whenever a ball moves, so it counts one unbroken
+					// second of still frames.
+					targetTime -= Time.deltaTime;
+					if (targetTime <= 0.0f) {
+						if (gameOver == false) {
+							// The win check is repeated here because the win detection
+							// above runs earlier in the same frame. When all three balls
+							// are home, this branch does nothing and the win path handles
+							// it.
+							if (hm.ball1Win == true && hm2.ball2Win == true && hm3.ball3Win == true) {
+							} else {
+								gameOver = true;
+								gameLost = true;
 							}
-						} else {
-							targetTime = 1.0f;
 						}
-					} else {
-						targetTime = 1.0f;
 					}
 				} else {
 					targetTime = 1.0f;

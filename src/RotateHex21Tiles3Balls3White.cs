@@ -2130,34 +2130,22 @@ public class RotateHex21Tiles3Balls3White : MonoBehaviour {
             if (currentMoves == 0)
             {
                 canTap = false;
-                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) == true && !rotating)
+                if (Mathf.Approximately(bodyBall1.velocity.magnitude, 0) == true &&
+                    Mathf.Approximately(bodyBall2.velocity.magnitude, 0) == true &&
+                    Mathf.Approximately(bodyBall3.velocity.magnitude, 0) == true && !rotating)
                 {
-                    if (Mathf.Approximately(bodyBall2.velocity.magnitude, 0) == true)
+                    // Counts down only in frames where all three balls are still. Example:
+                    // at 60 fps, about 60 such frames use up the 1 s.
+                    targetTime -= Time.deltaTime;
+                    if (targetTime <= 0.0f && gameOver == false)
                     {
-                        if (Mathf.Approximately(bodyBall3.velocity.magnitude, 0) == true)
+                        // Settled with any ball not home means a loss. If all three are
+                        // home, the win check above has already latched gameOver.
+                        if(hm.ball1Win == false  || hm2.ball2Win == false  || hm3.ball3Win == false)
                         {
-                            // Counts down only in frames where all three balls are still. Example:
-                            // at 60 fps, about 60 such frames use up the 1 s.
-                            targetTime -= Time.deltaTime;
-                            if (targetTime <= 0.0f && gameOver == false)
-                            {
-                                // Settled with any ball not home means a loss. If all three are
-                                // home, the win check above has already latched gameOver.
-                                if(hm.ball1Win == false  || hm2.ball2Win == false  || hm3.ball3Win == false)
-                                {
-                                    gameOver = true;
-                                    gameLost = true;
-                                }
-                            }
+                            gameOver = true;
+                            gameLost = true;
                         }
-                        else
-                        {
-                            targetTime = 1.0f;
-                        }
-                    }
-                    else
-                    {
-                        targetTime = 1.0f;
                     }
                 }
                 else

@@ -1340,29 +1340,23 @@ public class RotateHex21Tiles3Balls3WhiteTimed : MonoBehaviour {
 				// After time runs out, the loss is held back until all three coloured balls have
 				// zero velocity. This gives a ball still falling into its base the chance
 				// to finish.
-				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) && !rotating) {
-					if (Mathf.Approximately (bodyBall2.velocity.magnitude, 0f)) {
-						if (Mathf.Approximately (bodyBall3.velocity.magnitude, 0f)) {	
-							// targetTime starts at 1 and is reset whenever a ball moves. It only counts
-							// down on frames when all three balls are still, so the loss comes
-							// after about 1 s of unbroken stillness.
-							targetTime = targetTime - Time.deltaTime;
-							if (targetTime <= 0f) {
-								if (!gameOver) {
-									// A timeout does not count as a loss if all three coloured
-									// balls have already won. In that case the win check below
-									// ends the level.
-									if (hm.ball1Win == false || hm2.ball2Win == false || hm3.ball3Win == false) {
-										gameOver = true;
-										gameLost = true;	
-									}
-								}
+				if (Mathf.Approximately (bodyBall1.velocity.magnitude, 0f) &&
+				    Mathf.Approximately (bodyBall2.velocity.magnitude, 0f) &&
+				    Mathf.Approximately (bodyBall3.velocity.magnitude, 0f) && !rotating) {
+					// targetTime starts at 1 and is reset whenever a ball moves. It only counts
+					// down on frames when all three balls are still, so the loss comes
+					// after about 1 s of unbroken stillness.
+					targetTime = targetTime - Time.deltaTime;
+					if (targetTime <= 0f) {
+						if (!gameOver) {
+							// A timeout does not count as a loss if all three coloured
+							// balls have already won. In that case the win check below
+							// ends the level.
+							if (hm.ball1Win == false || hm2.ball2Win == false || hm3.ball3Win == false) {
+								gameOver = true;
+								gameLost = true;	
 							}
-						} else {
-							targetTime = 1f;
 						}
-					} else {
-						targetTime = 1f;
 					}
 				} else {
 					targetTime = 1f;
